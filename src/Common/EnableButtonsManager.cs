@@ -284,7 +284,7 @@ namespace AddinExpress.AddIns.Common
 			{
 				if (wbs != null)
 				{
-					Marshal.ReleaseComObject(wbs);
+					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(wbs);
 					wbs = null;
 				}
 
@@ -348,7 +348,7 @@ namespace AddinExpress.AddIns.Common
 					}
 					finally
 					{
-						Marshal.ReleaseComObject(wbs);
+						AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(wbs);
 					}
 
 				}

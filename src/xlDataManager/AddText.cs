@@ -426,35 +426,35 @@ namespace AddinExpress.AddIns.xlDataManager
 			finally
             {
                 if (rangeTarget != null)
-                    Marshal.ReleaseComObject(rangeTarget);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeTarget);
                 rangeTarget = null;
 
                 if (rangeNonBlanks != null)
-					Marshal.ReleaseComObject(rangeNonBlanks);
+					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeNonBlanks);
                 rangeNonBlanks = null;
 
                 if (rangeNonBlank != null)
-                    Marshal.ReleaseComObject(rangeNonBlank);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeNonBlank);
                 rangeNonBlank = null;
 
                 if (areasNoneBlank != null)
-                    Marshal.ReleaseComObject(areasNoneBlank);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasNoneBlank);
                 rangeNonBlanks = null;
 
                 if (rangeSourceCropedToNonBlank != null)
-                    Marshal.ReleaseComObject(rangeSourceCropedToNonBlank);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeSourceCropedToNonBlank);
                 rangeSourceCropedToNonBlank = null;
 
                 if (areasTarget != null)
-                    Marshal.ReleaseComObject(areasTarget);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasTarget);
                 areasTarget = null;
 
                 if (rangeSourceOrigin != null)
-					Marshal.ReleaseComObject(rangeSourceOrigin);
+					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeSourceOrigin);
                 rangeSourceOrigin = null;
 
                 if (rangeOriginNonBlank != null)
-                    Marshal.ReleaseComObject(rangeOriginNonBlank);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeOriginNonBlank);
                 rangeOriginNonBlank = null;
             }
 		}
@@ -585,10 +585,10 @@ namespace AddinExpress.AddIns.xlDataManager
                             finally
                             {
                                 if (subRange != null)
-                                    Marshal.ReleaseComObject(subRange);
+                                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(subRange);
                                 subRange = null;
                                 if (subRangeOrigin != null)
-                                    Marshal.ReleaseComObject(subRangeOrigin);
+                                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(subRangeOrigin);
                                 subRangeOrigin = null;
                             }
                             // Cancel is checked after each portion and again after each area, so a
@@ -601,7 +601,7 @@ namespace AddinExpress.AddIns.xlDataManager
 				finally
 				{
                     if (area != null)
-						Marshal.ReleaseComObject(area);
+						AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(area);
 					area = null;
 				}
 				if (e.Cancel)

@@ -245,7 +245,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         this.module.SendMessage(WM_HIDEALLFORMS);
                     }
-                    Marshal.ReleaseComObject(xlBooks);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(xlBooks);
                 }
             }
         }
@@ -404,7 +404,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 if (source != null)
                 {
-                    Marshal.ReleaseComObject(source);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(source);
                 }
                 source = null;
             }
@@ -547,7 +547,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 if (source != null)
                 {
-                    Marshal.ReleaseComObject(source);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(source);
                 }
                 source = null;
             }
@@ -691,7 +691,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 if (xlSheet != null)
                 {
-                    Marshal.ReleaseComObject(xlSheet);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(xlSheet);
                 }
                 xlSheet = null;
             }
@@ -752,7 +752,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 if (xlSheet != null)
                 {
-                    Marshal.ReleaseComObject(xlSheet);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(xlSheet);
                 }
                 xlSheet = null;
             }

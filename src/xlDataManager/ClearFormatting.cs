@@ -179,7 +179,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             } finally {
                 // The range is released in finally so a failed table-style check does not keep a
                 // COM reference; any error just leaves the warning hidden.
-                if (range != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+                if (range != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
                 range = null;
             }
 
@@ -348,7 +348,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                                             formatCondition = formatConditions.GetType().InvokeMember("Item", BindingFlags.InvokeMethod, null, formatConditions, new object[] { j });
                                             formatCondition.GetType().InvokeMember("Delete", BindingFlags.InvokeMethod, null, formatCondition, new object[] { });
                                         } finally {
-                                            if (formatCondition != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(formatCondition);
+                                            if (formatCondition != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(formatCondition);
                                             formatCondition = null;
                                         }
                                     }
@@ -396,46 +396,46 @@ namespace AddinExpress.AddIns.xlDataManager {
                         // Each COM wrapper fetched in this pass is released here even when a
                         // property setter throws, so no reference to the sheet is kept alive past
                         // the pass.
-                        if (area != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(area);
+                        if (area != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(area);
                         area = null;
 
-                        if (areaCells != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(areaCells);
+                        if (areaCells != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areaCells);
                         areaCells = null;
 
-                        if (areaFont != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(areaFont);
+                        if (areaFont != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areaFont);
                         areaFont = null;
 
-                        if (areaInterior != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(areaInterior);
+                        if (areaInterior != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areaInterior);
                         areaInterior = null;
 
-                        if (formatConditions != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(formatConditions);
+                        if (formatConditions != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(formatConditions);
                         formatConditions = null;
 
-                        if (areaBorders != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(areaBorders);
+                        if (areaBorders != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areaBorders);
                         areaBorders = null;
 
-                        if (borderEdgeDownSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeDownSide);
+                        if (borderEdgeDownSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeDownSide);
                         borderEdgeDownSide = null;
 
-                        if (borderEdgeInsideDownSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeInsideDownSide);
+                        if (borderEdgeInsideDownSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideDownSide);
                         borderEdgeInsideDownSide = null;
 
-                        if (borderEdgeInsideCenterVerticalSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeInsideCenterVerticalSide);
+                        if (borderEdgeInsideCenterVerticalSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideCenterVerticalSide);
                         borderEdgeInsideCenterVerticalSide = null;
 
-                        if (borderEdgeInsideCenterHorisontalSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeInsideCenterHorisontalSide);
+                        if (borderEdgeInsideCenterHorisontalSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideCenterHorisontalSide);
                         borderEdgeInsideCenterHorisontalSide = null;
 
-                        if (borderEdgeRightSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeRightSide);
+                        if (borderEdgeRightSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeRightSide);
                         borderEdgeRightSide = null;
 
-                        if (borderEdgeInsideRightSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeInsideRightSide);
+                        if (borderEdgeInsideRightSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideRightSide);
                         borderEdgeInsideRightSide = null;
 
-                        if (borderEdgeLeftSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeLeftSide);
+                        if (borderEdgeLeftSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeLeftSide);
                         borderEdgeLeftSide = null;
 
-                        if (borderEdgeTopSide != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(borderEdgeTopSide);
+                        if (borderEdgeTopSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeTopSide);
                         borderEdgeTopSide = null;
                     }
                     // Cancellation is checked only between areas, so an area that has started is
@@ -444,13 +444,13 @@ namespace AddinExpress.AddIns.xlDataManager {
                         return;
                 }
             } finally {
-                if (range != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+                if (range != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
                 range = null;
 
-                if (destrangeCells != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(destrangeCells);
+                if (destrangeCells != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(destrangeCells);
                 destrangeCells = null;
 
-                if (clearCellsAreas != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(clearCellsAreas);
+                if (clearCellsAreas != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(clearCellsAreas);
                 destrangeCells = null;
 
             }

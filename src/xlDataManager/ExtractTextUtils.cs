@@ -113,7 +113,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     // The previous range is released before its slot is reused; otherwise that COM
                     // reference would never be released.
                     if (prev_range != null)
-                        Marshal.ReleaseComObject(prev_range);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(prev_range);
                     prev_range = task_range;
                     task_range = task_range.SpecialCells(XlCellType.xlCellTypeVisible, Type.Missing);
                 }
@@ -145,19 +145,19 @@ namespace AddinExpress.AddIns.xlDataManager
             finally
             {
                 if (task_range != null)
-                    Marshal.ReleaseComObject(task_range);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(task_range);
                 task_range = null;
 
                 if (sheet != null)
-                    Marshal.ReleaseComObject(sheet);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(sheet);
                 sheet = null;
 
                 if (used_range != null)
-                    Marshal.ReleaseComObject(used_range);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(used_range);
                 used_range = null;
 
                 if (prev_range != null)
-                    Marshal.ReleaseComObject(prev_range);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(prev_range);
                 prev_range = null;
             }
 
@@ -221,7 +221,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     finally
                     {
                         if (current_range != null)
-                            Marshal.ReleaseComObject(current_range);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(current_range);
                         current_range = null;
                     }
                 }
@@ -229,7 +229,7 @@ namespace AddinExpress.AddIns.xlDataManager
             finally
             {
                 if (areas != null)
-                    Marshal.ReleaseComObject(areas);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areas);
                 areas = null;
             }
 
@@ -288,15 +288,15 @@ namespace AddinExpress.AddIns.xlDataManager
                         adxExcelUtils.Application.excelApp.ScreenUpdating = true;
 
                     if (sheet != null)
-                        Marshal.ReleaseComObject(sheet);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(sheet);
                     sheet = null;
 
                     if (filter != null)
-                        Marshal.ReleaseComObject(filter);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(filter);
                     filter = null;
 
                     if (auto_filter != null)
-                        Marshal.ReleaseComObject(auto_filter);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(auto_filter);
                     auto_filter = null;
 
                 }
@@ -367,7 +367,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     finally
                     {
                         if (sheet != null)
-                            Marshal.ReleaseComObject(sheet);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(sheet);
                         sheet = null;
                     }
                 }
@@ -398,13 +398,13 @@ namespace AddinExpress.AddIns.xlDataManager
                                     if (filter != null)
                                     {
                                         getFilter(filter, i);
-                                        Marshal.ReleaseComObject(filter);
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(filter);
                                     }
                                 }
                             }
-                            Marshal.ReleaseComObject(filters);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(filters);
                         }
-                        Marshal.ReleaseComObject(auto_filter);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(auto_filter);
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 internal void Dispose()
                 {
                     if (range != null)
-                        Marshal.ReleaseComObject(range);
+                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
                     range = null;
                 }
             }

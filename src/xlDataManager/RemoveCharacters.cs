@@ -341,7 +341,7 @@ namespace AddinExpress.AddIns.xlDataManager
             try
             {
 
-	            { Workbook wb = null; try { wb = owner.selectRangeControllerItem.SelectedRange.GetWorkbook(); Is1904DateSystem = wb.Date1904; } finally { if (wb != null) System.Runtime.InteropServices.Marshal.ReleaseComObject(wb); wb = null; } }
+	            { Workbook wb = null; try { wb = owner.selectRangeControllerItem.SelectedRange.GetWorkbook(); Is1904DateSystem = wb.Date1904; } finally { if (wb != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(wb); wb = null; } }
 	
 	            e.Text = xlDataManager.Localization.messages.CellProcessing;
 	            targetRange = owner.selectRangeControllerItem.SelectedRange.GetRange();
@@ -474,7 +474,7 @@ namespace AddinExpress.AddIns.xlDataManager
 	                {
 	                    // Each area's COM reference is released on every pass, including when the
 	                    // loop continues early, so Excel objects are not held.
-	                    if (cellarea != null) Marshal.ReleaseComObject(cellarea); cellarea = null;
+	                    if (cellarea != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(cellarea); cellarea = null;
 	                }
  
 	                // Cancel is checked only between areas. Areas already written stay changed.
@@ -485,10 +485,10 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 // All range and Areas references are released even when the thread returns early
                 // or throws.
-                if (targetRange != null) Marshal.ReleaseComObject(targetRange); targetRange = null;
-                if (specialcells != null) Marshal.ReleaseComObject(specialcells); specialcells = null;
-                if (specialcellsvalues != null) Marshal.ReleaseComObject(specialcellsvalues); specialcellsvalues = null;
-                if (cellareas != null) Marshal.ReleaseComObject(cellareas); cellareas = null;
+                if (targetRange != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(targetRange); targetRange = null;
+                if (specialcells != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(specialcells); specialcells = null;
+                if (specialcellsvalues != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(specialcellsvalues); specialcellsvalues = null;
+                if (cellareas != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(cellareas); cellareas = null;
             }
         }
 

@@ -273,7 +273,7 @@ namespace AddinExpress.AddIns.xlDataManager
         finally
         {
           if (workbook != null)
-            Marshal.ReleaseComObject(workbook);
+            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(workbook);
           workbook = null;
         }
 
@@ -399,7 +399,7 @@ namespace AddinExpress.AddIns.xlDataManager
           finally
           {
             if (curRange != null)
-              Marshal.ReleaseComObject(curRange);
+              AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(curRange);
             curRange = null;
           }
 
@@ -414,19 +414,19 @@ namespace AddinExpress.AddIns.xlDataManager
       finally
       {
         if (r != null)
-          Marshal.ReleaseComObject(r);
+          AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(r);
         r = null;
 
         if (cells != null)
-          Marshal.ReleaseComObject(cells);
+          AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(cells);
         cells = null;
 
         if (visibleCells != null)
-          Marshal.ReleaseComObject(visibleCells);
+          AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(visibleCells);
         visibleCells = null;
 
         if (areas != null)
-          Marshal.ReleaseComObject(areas);
+          AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areas);
         areas = null;
       }
     }

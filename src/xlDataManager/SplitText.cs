@@ -313,7 +313,7 @@ namespace AddinExpress.AddIns.xlDataManager
         {
             if (comObject != null)
             {
-                Marshal.ReleaseComObject(comObject);
+                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(comObject);
             }
             comObject = null;
         }

@@ -59,7 +59,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                             }
                             finally {
                                 if (rg != null) {
-                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(rg);
+                                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rg);
                                 }
                                 rg = null;
                             }
@@ -147,7 +147,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                         }
                         finally {
                             if (lstColumn != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(lstColumn);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(lstColumn);
                             }
                             lstColumn = null;
                         }
@@ -179,7 +179,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                     }
                     finally {
                         if (s != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(s);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(s);
                         }
                         s = null;
                     }
@@ -187,39 +187,39 @@ namespace AddinExpress.AddIns.xlDataManager {
             }
             finally {
                 if (areas != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(areas);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areas);
                 }
                 areas = null;
                 if (area != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(area);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(area);
                 }
                 area = null;
                 if (columns != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(columns);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(columns);
                 }
                 columns = null;
                 if (column != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(column);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(column);
                 }
                 column = null;
                 if (offset != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(offset);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(offset);
                 }
                 offset = null;
                 if (entire != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(entire);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(entire);
                 }
                 entire = null;
                 if (oLstObj != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstObj);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstObj);
                 }
                 oLstObj = null;
                 if (oLstObjRange != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstObjRange);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstObjRange);
                 }
                 oLstObjRange = null;
                 if (oLstColumns != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstColumns);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstColumns);
                 }
                 oLstColumns = null;
             }
@@ -273,7 +273,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                         }
                         finally {
                             if (lstRow != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(lstRow);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(lstRow);
                             }
                             lstRow = null;
                         }
@@ -296,7 +296,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                     }
                     finally {
                         if (s != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(s);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(s);
                         }
                         s = null;
                     }
@@ -304,27 +304,27 @@ namespace AddinExpress.AddIns.xlDataManager {
             }
             finally {
                 if (satellite != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(satellite);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(satellite);
                 }
                 satellite = null;
                 if (offset != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(offset);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(offset);
                 }
                 offset = null;
                 if (entire != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(entire);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(entire);
                 }
                 entire = null;
                 if (oLstObj != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstObj);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstObj);
                 }
                 oLstObj = null;
                 if (oLstObjRange != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstObjRange);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstObjRange);
                 }
                 oLstObjRange = null;
                 if (oLstRows != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oLstRows);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(oLstRows);
                 }
                 oLstRows = null;
             }
@@ -442,15 +442,15 @@ namespace AddinExpress.AddIns.xlDataManager {
                     }
                     finally {
                         if (copiedArea != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedArea);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedArea);
                         }
                         copiedArea = null;
                         if (copiedColumn != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumn);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumn);
                         }
                         copiedColumn = null;
                         if (copiedColumns != null) {
-                            System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumns);
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumns);
                         }
                         copiedColumns = null;
                     }
@@ -531,23 +531,23 @@ namespace AddinExpress.AddIns.xlDataManager {
                         }
                         finally {
                             if (copiedArea != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedArea);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedArea);
                             }
                             copiedArea = null;
                             if (copiedColumn != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumn);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumn);
                             }
                             copiedColumn = null;
                             if (copiedColumns != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumns);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumns);
                             }
                             copiedColumns = null;
                             if (offset != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(offset);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(offset);
                             }
                             offset = null;
                             if (resize != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(resize);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(resize);
                             }
                             resize = null;
                         }
@@ -662,19 +662,19 @@ namespace AddinExpress.AddIns.xlDataManager {
                                 }
                                 finally {
                                     if (curRow != null) {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(curRow);
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(curRow);
                                     }
                                     curRow = null;
                                     if (offset != null) {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(offset);
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(offset);
                                     }
                                     offset = null;
                                     if (resize != null) {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resize);
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(resize);
                                     }
                                     resize = null;
                                     if (resize1 != null) {
-                                        System.Runtime.InteropServices.Marshal.ReleaseComObject(resize1);
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(resize1);
                                     }
                                     resize1 = null;
                                 }
@@ -682,19 +682,19 @@ namespace AddinExpress.AddIns.xlDataManager {
                         }
                         finally {
                             if (copiedArea != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedArea);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedArea);
                             }
                             copiedArea = null;
                             if (copiedRows != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedRows);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedRows);
                             }
                             copiedRows = null;
                             if (copiedColumn != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumn);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumn);
                             }
                             copiedColumn = null;
                             if (copiedColumns != null) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedColumns);
+                                AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedColumns);
                             }
                             copiedColumns = null;
                         }
@@ -704,15 +704,15 @@ namespace AddinExpress.AddIns.xlDataManager {
             }
             finally {
                 if (range != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(range);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
                 }
                 range = null;
                 if (copiedRange != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedRange);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedRange);
                 }
                 copiedRange = null;
                 if (copiedAreas != null) {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(copiedAreas);
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(copiedAreas);
                 }
                 copiedAreas = null;
             }

@@ -1,0 +1,1 @@
+namespace AddinExpress { internal static class Placeholder { static System.Windows.Forms.Form f; } }
