@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace TextToolkit.Tests
@@ -5,6 +6,15 @@ namespace TextToolkit.Tests
     public class SmokeTest
     {
         [Fact]
-        public void BuildRuns() { Assert.True(true); }
+        public void MessageBoxIsAnswered()
+        {
+            DialogResult r;
+            using (var boxes = new ModalWindows(DialogResult.No))
+            {
+                r = MessageBox.Show("Hello there", "Title", MessageBoxButtons.YesNo);
+                Assert.Equal(new[] { "Hello there" }, boxes.Texts);
+            }
+            Assert.Equal(DialogResult.No, r);
+        }
     }
 }
