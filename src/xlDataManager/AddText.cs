@@ -661,7 +661,7 @@ namespace AddinExpress.AddIns.xlDataManager
 						// the end inserts at index 6 - 2 = 4, giving "abcdXef".
 						if (operation.AfterCharNumber <= valueString.Length)
 						{
-							if (operation.AfterCharDirection == AddTextOperation.AddCharDirection.Beginning)
+							if (operation.AfterCharDirection == AddTextOperation.AddCharDirection.Beggining)
 							{
 								value = valueString.Insert(operation.AfterCharNumber, operation.Text);
 							}
@@ -711,7 +711,7 @@ namespace AddinExpress.AddIns.xlDataManager
 				// The direction is found by comparing the shown text with the localized
 				// "beginning" string.
 				op.AfterCharDirection = comboBoxAfterChar.Text == Localization.ui.cbAfterCharBeginning
-					? AddTextOperation.AddCharDirection.Beginning
+					? AddTextOperation.AddCharDirection.Beggining
 					: AddTextOperation.AddCharDirection.End;
 			}
 			op.ProcessTextCellsOnly = checkBoxTextOnly.Checked;

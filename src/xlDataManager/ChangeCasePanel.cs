@@ -30,18 +30,18 @@ namespace AddinExpress.AddIns.xlDataManager {
 			//  This call is required by the Designer.
 			InitializeComponent();
 			//  Add any initialization after the InitializeComponent() call.
-			this.checkBoxBackup.EnableWorkbookAutoBackup = AddinManager.IsAutoBackupEnabled && Common.AutoBackup.Settings.Enabled;
+			this.checkBoxBackup.EnableWorkbookAutoBackup = AddinManager.IsAutoBackupEnabled && AddinExpress.AddIns.Common.AutoBackup.Settings.Enabled;
 
 			// Localized texts replace the designer texts before settings are loaded.
 			applyLanguage();
 
 			this.checkBoxBackup.SettingsChanged += onCheckBoxBack_SettingsChanged;
 
-			Common.DPIUtils.RelocateDPIManually(this, true);
+			AddinExpress.AddIns.Common.DPIUtils.RelocateDPIManually(this, true);
 			// Stored choices replace the designer default, where Upper is checked. This must come
 			// after InitializeComponent so the controls exist.
 			this.LoadSettings(this.owner.RegOptions);
-			Common.AutoBackup.OnAutoBackupSettingsChanged += new Common.AutoBackupSettingsChanged(this.OnAutoBackupSettingsChanged);
+			AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged += new AddinExpress.AddIns.Common.AutoBackupSettingsChanged(this.OnAutoBackupSettingsChanged);
 		}
 
 		/// <summary>This method is called when the AutoBackup settings are changed.</summary>
@@ -49,7 +49,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 		{
 			// When the auto-backup settings change, the checkbox availability and its action are
 			// refreshed from the current settings.
-			this.checkBoxBackup.EnableWorkbookAutoBackup = Common.AutoBackup.Enabled;
+			this.checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
 			this.checkBoxBackup.Action = this.owner.RegOptions.AddTextBackupAction;
 		}
 
@@ -59,7 +59,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 		internal override System.Drawing.Size DpiDefaultSize
 		{
 			// The design size of 338 by 325 is scaled to the current DPI.
-			get { return new System.Drawing.Size(Common.DPIUtils.GetDPISize(this.DPI, 338), Common.DPIUtils.GetDPISize(this.DPI, 325)); }
+			get { return new System.Drawing.Size(AddinExpress.AddIns.Common.DPIUtils.GetDPISize(this.DPI, 338), AddinExpress.AddIns.Common.DPIUtils.GetDPISize(this.DPI, 325)); }
 		}
 
 		#endregion Constants
@@ -83,8 +83,8 @@ namespace AddinExpress.AddIns.xlDataManager {
 			{
 				SuspendLayout();
 				// Calculate indents
-				int rightIndent = Common.DPIUtils.GetDefaultPanelRightIndent(this.DPI);
-				int buttonsIndent = Common.DPIUtils.GetPanelControlsIndent(this.DPI);
+				int rightIndent = AddinExpress.AddIns.Common.DPIUtils.GetDefaultPanelRightIndent(this.DPI);
+				int buttonsIndent = AddinExpress.AddIns.Common.DPIUtils.GetPanelControlsIndent(this.DPI);
 
 				// Set labels' width
 				this.labelDescriptionUpper.Size = new System.Drawing.Size(this.owner.ContentWidth - this.labelDescriptionUpper.Location.X - rightIndent, this.labelDescriptionUpper.Height);
@@ -109,7 +109,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
 				// The checkbox is raised by half its own height from the last-control indent. For
 				// a height of 19, integer division gives 9.
-				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionCapitalizeEachCell.Bottom + Common.DPIUtils.GetPanelLastControlIndent(DPI) - System.Convert.ToInt32(this.checkBoxBackup.Height / 2));
+				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionCapitalizeEachCell.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - System.Convert.ToInt32(this.checkBoxBackup.Height / 2));
 
 				// This runs after the layout changes so the owner's scroll area matches the new
 				// bottom of the panel.
@@ -136,7 +136,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 			this.buttonRun.Focus();
 		}
 
-		internal override void ValidatePane(Common.AdxThreadInfo thr)
+		internal override void ValidatePane(AddinExpress.AddIns.Common.AdxThreadInfo thr)
 		{
 			// An unactivated copy whose trial has run out leaves Run disabled and skips
 			// UpdateControls, so checking an option cannot enable it again here.
@@ -183,7 +183,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 		/// <summary>
 		///  Icon
 		/// </summary>
-		internal override System.Drawing.Icon TabIcon { get { return new System.Drawing.Icon(AddinImages.change_case_all_16_64, Common.DPIUtils.GetDPISize(16, DPI), Common.DPIUtils.GetDPISize(16, DPI)); } }
+		internal override System.Drawing.Icon TabIcon { get { return new System.Drawing.Icon(AddinImages.change_case_all_16_64, AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI), AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI)); } }
 
 		/// <summary>
 		///   update data
@@ -195,7 +195,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 			// changed.
 			if (this.dataManager == null)
 			{
-				Common.Messages.ShowWarning(AddinImages.change_case_all_16_64, Templates.Localization.messages.IsRunAutomation, Localization.ui.ChangeCaseMessagesTitle);
+				AddinExpress.AddIns.Common.Messages.ShowWarning(AddinImages.change_case_all_16_64, Templates.Localization.messages.IsRunAutomation, Localization.ui.ChangeCaseMessagesTitle);
 				return;
 			}
 
@@ -249,19 +249,19 @@ namespace AddinExpress.AddIns.xlDataManager {
 					{
                     	// Singular and plural wording: 1 gives an empty suffix and "has", while 3
                     	// gives the ProcessS suffix and "have".
-                    	Common.Messages.ShowInformation(AddinImages.change_case_all_16_64, string.Format(Localization.messages.CellsWereProcessedFormat, this.dataManager.ChangedCellsCount, this.dataManager.ChangedCellsCount == 1 ? "" : Localization.messages.ProcessS, this.dataManager.ChangedCellsCount == 1 ? Localization.messages.ProcessedHas : Localization.messages.ProcessedHave) + sWarning, Localization.ui.ChangeCaseMessagesTitle);
+                    	AddinExpress.AddIns.Common.Messages.ShowInformation(AddinImages.change_case_all_16_64, string.Format(Localization.messages.CellsWereProcessedFormat, this.dataManager.ChangedCellsCount, this.dataManager.ChangedCellsCount == 1 ? "" : Localization.messages.ProcessS, this.dataManager.ChangedCellsCount == 1 ? Localization.messages.ProcessedHas : Localization.messages.ProcessedHave) + sWarning, Localization.ui.ChangeCaseMessagesTitle);
 					}
 					else
 					{
                     	// When no cells changed, the literal "No" takes the place of the count,
                     	// and plural wording is used.
-                    	Common.Messages.ShowInformation(AddinImages.change_case_all_16_64, string.Format(Localization.messages.CellsWereProcessedFormat, "No", Localization.messages.ProcessS, Localization.messages.ProcessedHave) + sWarning, Localization.ui.ChangeCaseMessagesTitle);
+                    	AddinExpress.AddIns.Common.Messages.ShowInformation(AddinImages.change_case_all_16_64, string.Format(Localization.messages.CellsWereProcessedFormat, "No", Localization.messages.ProcessS, Localization.messages.ProcessedHave) + sWarning, Localization.ui.ChangeCaseMessagesTitle);
 					}
 
 					//check add-in version
-					Common.AdxThreadInfoCheck thrInfCheck = new Common.AdxThreadInfoCheck(true);
+					AddinExpress.AddIns.Common.AdxThreadInfoCheck thrInfCheck = new AddinExpress.AddIns.Common.AdxThreadInfoCheck(true);
 					System.Diagnostics.Trace.WriteLine("@@@ before thrInfCheck.Execute");
-					thrInfCheck.Execute(Consts.GetThreadInfoProperties(), Common.AdxThreadInfoCheck.DialogueMode.NoTimeWait, Common.DisplayModeParameters.Instance, true);
+					thrInfCheck.Execute(Consts.GetThreadInfoProperties(), AddinExpress.AddIns.Common.AdxThreadInfoCheck.DialogueMode.NoTimeWait, AddinExpress.AddIns.Common.DisplayModeParameters.Instance, true);
 				}
 			}
 			finally

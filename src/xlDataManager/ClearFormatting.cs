@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using xlDataManager;
+using xlDataManager = AddinExpress.AddIns.xlDataManager;
 using AddinExpress.XL;
 using AddinExpress.MSO;
 using AddinExpress.AddIns.Common;
@@ -21,21 +21,21 @@ namespace AddinExpress.AddIns.xlDataManager {
 
             // The workbook auto-backup option is offered only when both the add-in and the
             // auto-backup settings allow it.
-            checkBoxBackup.EnableWorkbookAutoBackup = (AddinManager.IsAutoBackupEnabled && Common.AutoBackup.Settings.Enabled);
+            checkBoxBackup.EnableWorkbookAutoBackup = (AddinManager.IsAutoBackupEnabled && AddinExpress.AddIns.Common.AutoBackup.Settings.Enabled);
 
             applyLanguage();
-            Common.DPIUtils.RelocateDPIManually(this, true);
+            AddinExpress.AddIns.Common.DPIUtils.RelocateDPIManually(this, true);
 
             LoadSettings(owner.RegOptions);
 
             showWarning(false);
 
-            Common.AutoBackup.OnAutoBackupSettingsChanged += OnAutoBackupSettingsChanged;
+            AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged += OnAutoBackupSettingsChanged;
         }
         void OnAutoBackupSettingsChanged() {
             // When auto-backup settings change, the backup action is taken from the shared option
             // instead of the one saved for this panel.
-            checkBoxBackup.EnableWorkbookAutoBackup = Common.AutoBackup.Enabled;
+            checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
             checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
         }
 
@@ -43,10 +43,10 @@ namespace AddinExpress.AddIns.xlDataManager {
             get { return Localization.strings.ClearFormattingHelpTopic; }
         }
         internal override System.Drawing.Icon TabIcon {
-            get { return new System.Drawing.Icon(AddinImages.clear_format_all_16_64, Common.DPIUtils.GetDPISize(16, DPI), Common.DPIUtils.GetDPISize(16, DPI)); }
+            get { return new System.Drawing.Icon(AddinImages.clear_format_all_16_64, AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI), AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI)); }
         }
         internal override Size DpiDefaultSize {
-            get { return new Size(Common.DPIUtils.GetDPISize(DPI, 338), Common.DPIUtils.GetDPISize(DPI, 627)); }
+            get { return new Size(AddinExpress.AddIns.Common.DPIUtils.GetDPISize(DPI, 338), AddinExpress.AddIns.Common.DPIUtils.GetDPISize(DPI, 627)); }
         }
         private void applyLanguage() {
             checkBoxBackup.Text = AddinExpress.AddIns.Templates.Localization.ui.CheckBoxBackup;
@@ -81,8 +81,8 @@ namespace AddinExpress.AddIns.xlDataManager {
         internal override void ChangeSizes() {
             try {
                 SuspendLayout();
-                int indent = Common.DPIUtils.GetPanelControlsIndent(DPI);
-                int rgChangedSize = Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
+                int indent = AddinExpress.AddIns.Common.DPIUtils.GetPanelControlsIndent(DPI);
+                int rgChangedSize = AddinExpress.AddIns.Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
 
                 // The warning panel height follows its description label, which can wrap to more
                 // lines after localization or DPI changes.
@@ -123,7 +123,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
                 // The backup box is raised by half its height from the standard last-control
                 // indent so it lines up with the action button placed beside it.
-                this.checkBoxBackup.Location = new Point(checkBoxBackup.Location.X, labelBorders.Bottom + Common.DPIUtils.GetPanelLastControlIndent(DPI) - Convert.ToInt32(checkBoxBackup.Height / 2));
+                this.checkBoxBackup.Location = new Point(checkBoxBackup.Location.X, labelBorders.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - Convert.ToInt32(checkBoxBackup.Height / 2));
 
                 if (owner != null) {
                     owner.UpdateAutoScrollSize();
@@ -135,7 +135,7 @@ namespace AddinExpress.AddIns.xlDataManager {
         internal override void ShownFocus() {
             buttonClear.Focus();
         }
-        internal override void ValidatePane(Common.AdxThreadInfo thr) {
+        internal override void ValidatePane(AddinExpress.AddIns.Common.AdxThreadInfo thr) {
             // An unactivated copy whose trial has run out keeps the Clear button disabled
             // regardless of the chosen options.
             if (!thr.ActivatedVersion && thr.TrialDays <= 0) {

@@ -19,7 +19,7 @@ using RadioButton = AddinExpress.AddIns.AdxControls.RadioButton;
 namespace AddinExpress.AddIns.xlDataManager
 {
     [System.Runtime.InteropServices.ComVisible(false)]
-    public class RemoveCharactersByPosition : Templates.TabPanel
+    public class RemoveCharactersByPosition : TabPanel
     {
         private bool loadSettingsInProgress;
         private static bool Is1904DateSystem;

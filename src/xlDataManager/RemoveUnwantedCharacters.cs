@@ -18,7 +18,7 @@ namespace AddinExpress.AddIns.xlDataManager
         internal override Size DpiDefaultSize 
         {
             // The unscaled size of the pane is 338 by 456, scaled for the current DPI.
-            get { return new Size(Common.DPIUtils.GetDPISize(DPI, 338), Common.DPIUtils.GetDPISize(DPI, 456)); }
+            get { return new Size(AddinExpress.AddIns.Common.DPIUtils.GetDPISize(DPI, 338), AddinExpress.AddIns.Common.DPIUtils.GetDPISize(DPI, 456)); }
         }
 
 		public RemoveUnwantedCharacters(DataManagerControl template)
@@ -31,7 +31,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.checkBoxBackup.EnableWorkbookAutoBackup = AddinManager.IsAutoBackupEnabled && AddinExpress.AddIns.Common.AutoBackup.Settings.Enabled;
 
             this.applyLanguage();
-            Common.DPIUtils.RelocateDPIManually(this, true);
+            AddinExpress.AddIns.Common.DPIUtils.RelocateDPIManually(this, true);
 
             this.LoadSettings(owner.RegOptions);
 
@@ -44,7 +44,7 @@ namespace AddinExpress.AddIns.xlDataManager
         /// </summary>
         void OnAutoBackupSettingsChanged()
         {
-            this.checkBoxBackup.EnableWorkbookAutoBackup = Common.AutoBackup.Enabled;
+            this.checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
             this.checkBoxBackup.Action = owner.RegOptions.RemoveCharactersBackupAction;
         }
 
@@ -76,20 +76,20 @@ namespace AddinExpress.AddIns.xlDataManager
 
                 // Screens taller than 768 pixels get the larger spacing set, and shorter screens
                 // get the compact one, so the pane fits without as much scrolling.
-                if (Common.DPIUtils.GetScreenHeight(ADXAddinModule.CurrentInstance.NativeWindowHandle) > 768)
+                if (AddinExpress.AddIns.Common.DPIUtils.GetScreenHeight(ADXAddinModule.CurrentInstance.NativeWindowHandle) > 768)
                 {
-                    borderIndent = Common.DPIUtils.GetDPISize(14, DPI);
-                    generalMargin = Common.DPIUtils.GetDPISize(16, DPI);
-                    secondGeneralMargin = Common.DPIUtils.GetDPISize(26, DPI);
+                    borderIndent = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(14, DPI);
+                    generalMargin = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI);
+                    secondGeneralMargin = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(26, DPI);
                 }
                 else
                 {
-                    borderIndent = Common.DPIUtils.GetDPISize(6, DPI);
-                    generalMargin = Common.DPIUtils.GetDPISize(10, DPI);
-                    secondGeneralMargin = Common.DPIUtils.GetDPISize(14, DPI);
+                    borderIndent = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(6, DPI);
+                    generalMargin = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(10, DPI);
+                    secondGeneralMargin = AddinExpress.AddIns.Common.DPIUtils.GetDPISize(14, DPI);
                 }
 
-                int defaultPanelRightIndent = Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
+                int defaultPanelRightIndent = AddinExpress.AddIns.Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
 
                 // Stretch the box to the content width, leaving the standard right indent after
                 // its left edge.
@@ -159,7 +159,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.buttonRun.Focus();
         }
         
-		internal override void ValidatePane(Common.AdxThreadInfo thr)
+		internal override void ValidatePane(AddinExpress.AddIns.Common.AdxThreadInfo thr)
 		{
             // With no activation and no trial days left, Run stays disabled and the usual enable
             // rules are skipped.
@@ -211,8 +211,8 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 // A new icon is built on each access, sized for the current DPI.
                 return new Icon(AddinImages.remove_characters_all_16_112, 
-                      Common.DPIUtils.GetDPISize(16, DPI),
-                      Common.DPIUtils.GetDPISize(16, DPI));
+                      AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI),
+                      AddinExpress.AddIns.Common.DPIUtils.GetDPISize(16, DPI));
             }
         }
         private void onButtonRun_Click(object sender, EventArgs e)
@@ -220,7 +220,7 @@ namespace AddinExpress.AddIns.xlDataManager
             // Without a data manager the pane cannot run, so only a warning is shown.
             if (this.dataManager == null)
             {
-                Common.Messages.ShowWarning(AddinImages.remove_characters_all_16_112, Templates.Localization.messages.IsRunAutomation, AddinExpress.AddIns.xlDataManager.Localization.ui.RemoveCharactersTabName);
+                AddinExpress.AddIns.Common.Messages.ShowWarning(AddinImages.remove_characters_all_16_112, Templates.Localization.messages.IsRunAutomation, AddinExpress.AddIns.xlDataManager.Localization.ui.RemoveCharactersTabName);
                 return;
             }
 
@@ -281,7 +281,7 @@ namespace AddinExpress.AddIns.xlDataManager
                         // The singular and plural parts are picked from the count. For example, 1
                         // gives an empty suffix and the "has" form, while 3 gives the "s" suffix
                         // and the "have" form.
-                        Common.Messages.ShowInformation(this.TabIcon, String.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat,
+                        AddinExpress.AddIns.Common.Messages.ShowInformation(this.TabIcon, String.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat,
                                                                         this.dataManager.ChangedCellsCount,
                                                                         (this.dataManager.ChangedCellsCount == 1) ? "" : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS,
                                                                         (this.dataManager.ChangedCellsCount == 1) ? AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHas : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave)
@@ -292,14 +292,14 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         // With zero changes the count is shown as the word "No", together with the
                         // plural forms.
-                        Common.Messages.ShowInformation(this.TabIcon, String.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat,
+                        AddinExpress.AddIns.Common.Messages.ShowInformation(this.TabIcon, String.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat,
                                                                         "No", AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS, AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave) + resWarning, AddinExpress.AddIns.xlDataManager.Localization.ui.RemoveCharactersTabName);
                     }
                     
 
-                    Common.AdxThreadInfoCheck emailCheck = new Common.AdxThreadInfoCheck(true);
+                    AddinExpress.AddIns.Common.AdxThreadInfoCheck emailCheck = new AddinExpress.AddIns.Common.AdxThreadInfoCheck(true);
                     emailCheck.Execute(Consts.GetThreadInfoProperties(),
-                        Common.AdxThreadInfoCheck.DialogueMode.Critical, Common.DisplayModeParameters.Instance,
+                        AddinExpress.AddIns.Common.AdxThreadInfoCheck.DialogueMode.Critical, AddinExpress.AddIns.Common.DisplayModeParameters.Instance,
                         true);
                 }
             }

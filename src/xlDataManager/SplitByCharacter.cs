@@ -230,8 +230,8 @@ namespace AddinExpress.AddIns.xlDataManager
             operation.Delimiters = list.ToArray();
             operation.TreatDelimiters = checkBoxTreat.Checked;
             operation.Direction = radioColumns.Checked
-                ? SplitTextOperation.SplitDirection.ToColumns
-                : SplitTextOperation.SplitDirection.ToRows;
+                ? SplitTextOperation.SplitDirection.Columns
+                : SplitTextOperation.SplitDirection.Rows;
 
             return operation;
         }
@@ -244,8 +244,8 @@ namespace AddinExpress.AddIns.xlDataManager
             }
 
             regOptions.splitDirectionMethodByCharacters = radioColumns.Checked
-                ? (int) SplitTextOperation.SplitDirection.ToColumns
-                : (int) SplitTextOperation.SplitDirection.ToRows;
+                ? (int) SplitTextOperation.SplitDirection.Columns
+                : (int) SplitTextOperation.SplitDirection.Rows;
 
             regOptions.cbComma = checkBoxComma.Checked;
             regOptions.cbSpace = checkBoxSpace.Checked;
@@ -265,10 +265,10 @@ namespace AddinExpress.AddIns.xlDataManager
             // new values.
             this.loadSettingsInProgress = true;
 
-            radioColumns.Checked = regOptions.splitDirectionMethodByCharacters == (int) SplitTextOperation.SplitDirection.ToColumns;
+            radioColumns.Checked = regOptions.splitDirectionMethodByCharacters == (int) SplitTextOperation.SplitDirection.Columns;
             // Each radio is set separately. If the stored value matches neither direction, both
             // stay unchecked, and getOperation then chooses rows because radioColumns is false.
-            radioRows.Checked = regOptions.splitDirectionMethodByCharacters == (int) SplitTextOperation.SplitDirection.ToRows;
+            radioRows.Checked = regOptions.splitDirectionMethodByCharacters == (int) SplitTextOperation.SplitDirection.Rows;
          
             checkBoxComma.Checked = regOptions.cbComma;
             checkBoxSpace.Checked = regOptions.cbSpace;

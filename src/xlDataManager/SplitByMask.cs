@@ -226,7 +226,7 @@ namespace AddinExpress.AddIns.xlDataManager
 
             sto.Mask = mask;
 
-            sto.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.ToColumn : SplitTextOperation.SplitDirection.ToRow;
+            sto.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.Columns : SplitTextOperation.SplitDirection.Rows;
             return sto;
         }
 

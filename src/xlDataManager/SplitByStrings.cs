@@ -123,7 +123,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             // Entries are split on Environment.NewLine only and empty lines are dropped, so
             // "a\r\n\r\nb" gives two strings, "a" and "b".
             splitOperation.Strings = this.textBoxStrings.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
-            splitOperation.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.AcrossColumn : SplitTextOperation.SplitDirection.AcrossRow;
+            splitOperation.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.Columns : SplitTextOperation.SplitDirection.Rows;
             return splitOperation;
         }
 
@@ -142,7 +142,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
         internal override void LoadSettings(adxRegistry regOptions) {
             this.loadSettingsInProgress = true;
-            SplitTextOperation.SplitMethod method = regOptions.splitMethod;
+            SplitTextOperation.SplitMethod method = (SplitTextOperation.SplitMethod)regOptions.splitMethod;
 
             // Any stored value other than 0 or 1 leaves both radio buttons unchecked.
             bool byColumn = regOptions.splitDirectionMethod == 0;
