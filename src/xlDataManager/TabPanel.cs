@@ -20,13 +20,6 @@ namespace AddinExpress.AddIns.xlDataManager
         protected DataManagerControl owner;
 
         /// <summary>
-        /// Designer support only.
-        /// </summary>
-        public TabPanel()
-        {
-        }
-
-        /// <summary>
         /// The panel starts at the host's DPI, so a panel built for a pane that is already scaled
         /// lays out its controls for that DPI.
         /// </summary>
@@ -120,8 +113,9 @@ namespace AddinExpress.AddIns.xlDataManager
 
         /// <summary>
         /// Moves the panel to another DPI. With relocate set, the controls are scaled by the ratio
-        /// of the new DPI to the one they are laid out for, and with resizeFont the font follows;
-        /// the layout is then recalculated.
+        /// of the new DPI to the one they are laid out for (dpiFactor, the host's scale against
+        /// 96 DPI, is not needed for that), and with resizeFont the font follows; the layout is
+        /// then recalculated.
         /// </summary>
         public void ResetDPI(int dpi, float dpiFactor, bool relocate, bool resizeFont)
         {

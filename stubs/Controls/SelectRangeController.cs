@@ -120,11 +120,11 @@ namespace AddinExpress.AddIns.Controllers
 
         internal static _Application excelApplication()
         {
-            return adxExcelUtils.Application == null ? null : adxExcelUtils.Application.excelApp as _Application;
+            return adxExcelUtils.Application == null ? null : adxExcelUtils.Application.excelApp;
         }
     }
 
-    /// <summary>How an address is written; kept for the designer.</summary>
+    /// <summary>How the range box writes an address (AddressOptions: a range on the active sheet).</summary>
     public class AddressOptions
     {
         public bool Absolute { get; set; }
@@ -189,7 +189,7 @@ namespace AddinExpress.AddIns.Controllers
             }
             try
             {
-                return adxRangeUtils.RangeByAddressLocal(FullAddress) as Range;
+                return adxRangeUtils.RangeByAddressLocal(FullAddress);
             }
             catch (Exception)
             {
@@ -348,13 +348,28 @@ namespace AddinExpress.AddIns.Controllers
             showingAddress = true;
             try
             {
-                rangeEditor.Text = SelectedRange.FullAddress;
+                rangeEditor.Text = displayAddress();
             }
             finally
             {
                 showingAddress = false;
             }
             validate();
+        }
+
+        /// <summary>
+        /// The address as the range box shows it: written by AddressOptions for a range on the
+        /// active sheet, in full otherwise.
+        /// </summary>
+        private string displayAddress()
+        {
+            Range range = SelectedRange.GetRange();
+            _Application app = SelectRangeController.excelApplication();
+            if (range == null || app == null || range.Worksheet != app.ActiveSheet)
+            {
+                return SelectedRange.FullAddress;
+            }
+            return range.get_Address(AddressOptions.Absolute, AddressOptions.Absolute, XlReferenceStyle.xlA1, AddressOptions.External);
         }
 
         private void onRangeEditor_TextChanged(object sender, EventArgs e)

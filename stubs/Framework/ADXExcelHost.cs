@@ -1,6 +1,7 @@
 // A stand-in for the add-in framework's host side: it plays Excel's part for the start and the
 // tests, connecting a module to an in-memory Excel, raising its lifecycle in the framework's order,
 // clicking ribbon controls and shutting the add-in down.
+using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.Office.Interop.Excel;
 
@@ -77,9 +78,9 @@ namespace AddinExpress.MSO
             return false;
         }
 
-        private static System.Collections.Generic.List<T> componentsOf<T>(ADXAddinModule module) where T : class
+        private static List<T> componentsOf<T>(ADXAddinModule module) where T : class
         {
-            System.Collections.Generic.List<T> result = new System.Collections.Generic.List<T>();
+            List<T> result = new List<T>();
             IContainer container = module.GetContainer();
             if (container != null)
                 foreach (IComponent component in container.Components)
