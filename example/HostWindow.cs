@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AddinExpress.MSO;
@@ -49,6 +50,7 @@ namespace TextToolkit.Example
             grid.RowHeadersWidth = 56;
             grid.CellValueNeeded += onGridCellValueNeeded;
             grid.CellValuePushed += onGridCellValuePushed;
+            grid.CellFormatting += onGridCellFormatting;
             grid.SelectionChanged += onGridSelectionChanged;
             grid.RowPostPaint += onGridRowPostPaint;
             body.Dock = DockStyle.Fill;
@@ -253,6 +255,15 @@ namespace TextToolkit.Example
         }
 
         /// <summary>
+        /// Numbers stand to the right, as in Excel.
+        /// </summary>
+        private void onGridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (sheet != null && sheet.Cells[e.RowIndex + 1, e.ColumnIndex + 1].Value is double)
+                e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+        }
+
+        /// <summary>
         /// An edit writes the cell as typing into Excel does: numbers become numbers.
         /// </summary>
         private void onGridCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
@@ -291,6 +302,9 @@ namespace TextToolkit.Example
                             pane.FormBorderStyle = FormBorderStyle.None;
                             body.Controls.Add(pane);
                             grid.BringToFront();
+                            // Mono leaves the form's top-level window on the screen; a new handle
+                            // removes it.
+                            typeof(Control).GetMethod("RecreateHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pane, null);
                             pane.Visible = visible;
                         }
                         string position = item.Position.ToString();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using AddinExpress.AddIns.AdxControls;
-using AddinExpress.AddIns.Common;
 using AddinExpress.AddIns.Controllers;
 using AddinExpress.AddIns.Templates;
 using AddinExpress.AddIns.XL;
