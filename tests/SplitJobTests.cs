@@ -1,6 +1,7 @@
 using System;
 using AddinExpress.AddIns.AdxControls;
 using AddinExpress.AddIns.xlDataManager;
+using AddinExpress.MSO;
 using Xunit;
 
 namespace TextToolkit.Tests
@@ -19,14 +20,17 @@ namespace TextToolkit.Tests
         }
 
         /// <summary>
-        /// Fills A1 down with the values and C1 with "next", opens the pane on the action with the direction and
-        /// no backup, and returns the panel.
+        /// Fills A1 down with the values and C1 with "next", clicks the ribbon button (which stops at the licence
+        /// check, having set the action), opens the pane on that action with the direction and no backup, and
+        /// returns the panel.
         /// </summary>
-        private TabPanel open(ProcessAction action, bool rows, params object[] values)
+        private TabPanel open(string button, bool rows, params object[] values)
         {
             host.Sheet.Range["C1"].Value = "next";
             host.Fill("A1", values);
-            TabPanel panel = host.OpenPane(action).ActiveTab;
+            using (new ModalWindows())
+                Assert.True(ADXExcelHost.ClickRibbonControl(host.Module, "TabIxnenexData_GroupText_Button" + button));
+            TabPanel panel = host.OpenPane(AddinManager.Getinstance().inRibbon).ActiveTab;
             AddinHost.Field<RadioButton>(panel, "radioColumns").Checked = !rows;
             AddinHost.Field<RadioButton>(panel, "radioRows").Checked = rows;
             AddinHost.Field<CheckBoxBackup>(panel, "checkBoxBackup").Checked = false;
@@ -44,7 +48,7 @@ namespace TextToolkit.Tests
         [Fact]
         public void SplitsByCharactersToColumns()
         {
-            TabPanel panel = open(ProcessAction.SplitByCharacters, false, "a,b c", "d;;e", "f");
+            TabPanel panel = open("SplitByCharactersText", false, "a,b c", "d;;e", "f");
             AddinHost.Field<CheckBox>(panel, "checkBoxComma").Checked = true;
             AddinHost.Field<CheckBox>(panel, "checkBoxSpace").Checked = true;
             AddinHost.Field<CheckBox>(panel, "checkBoxSemicolon").Checked = true;
@@ -56,6 +60,56 @@ namespace TextToolkit.Tests
             Assert.Equal(new object[] { "a,b c", "a", "b", "c", null, "next" }, row(1, 6));
             Assert.Equal(new object[] { "d;;e", "d", "e", null }, row(2, 4));
             Assert.Equal(new object[] { "f", "f", null, null }, row(3, 4));
+            Assert.IsType<SplitByCharacter>(panel);
+        }
+
+        /// <summary>
+        /// Split to rows inserts rows under each cell that gives several parts and writes the parts down one
+        /// new column; the cells beside the source move down with it.
+        /// </summary>
+        [Fact]
+        public void SplitsByCharactersToRows()
+        {
+            TabPanel panel = open("SplitByCharactersText", true, "a,b,c", "d", "e,f");
+            AddinHost.Field<CheckBox>(panel, "checkBoxComma").Checked = true;
+            AddinHost.Field<CheckBox>(panel, "checkBoxSpace").Checked = false;
+            AddinHost.Field<CheckBox>(panel, "checkBoxSemicolon").Checked = false;
+            AddinHost.Field<CheckBox>(panel, "checkBoxLineBreak").Checked = false;
+            AddinHost.Field<CheckBox>(panel, "checkBoxCustom").Checked = false;
+            AddinHost.Field<CheckBox>(panel, "checkBoxTreat").Checked = false;
+
+            Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
+            Assert.Equal(new object[] { "a,b,c", null, null, "d", "e,f", null, null }, host.Column("A1", 7));
+            Assert.Equal(new object[] { "a", "b", "c", "d", "e", "f", null }, host.Column("B1", 7));
+            Assert.Equal("next", host.Sheet.Range["D1"].Value);
+        }
+
+        /// <summary>
+        /// The mask "*-* *" cuts at the first "-", then at the first space after it; the last part takes the rest.
+        /// </summary>
+        [Fact]
+        public void SplitsByMask()
+        {
+            TabPanel panel = open("SplitByMaskText", false, "12-ab cd ef", "x-y", "plain");
+            AddinHost.Field<ComboBox>(panel, "comboBoxMask").Text = "-* ";
+
+            Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
+            Assert.Equal("*-* *", AddinHost.Field<ComboBox>(panel, "comboBoxMask").Text);
+            Assert.Equal(new object[] { "12-ab cd ef", "12", "ab", "cd ef", "next" }, row(1, 5));
+            Assert.Equal(new object[] { "x-y", "x", "y", null }, row(2, 4));
+            Assert.Equal(new object[] { "plain", "plain", null, null }, row(3, 4));
+        }
+
+        [Fact]
+        public void SplitsByStrings()
+        {
+            TabPanel panel = open("SplitByStringsText", false, "one and two or three", "andor", "four");
+            AddinHost.Field<TextBox>(panel, "textBoxStrings").Text = " and " + Environment.NewLine + Environment.NewLine + " or ";
+
+            Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
+            Assert.Equal(new object[] { "one and two or three", "one", "two", "three", "next" }, row(1, 5));
+            Assert.Equal(new object[] { "andor", "andor", null, null }, row(2, 4));
+            Assert.Equal(new object[] { "four", "four", null, null }, row(3, 4));
         }
     }
 }

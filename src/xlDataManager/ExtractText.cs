@@ -696,7 +696,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.expandablePanelExtract.BackColor = System.Drawing.Color.FromArgb(250, 250, 250);
             this.expandablePanelExtract.BottomLineVisible = false;
             this.expandablePanelExtract.Caption = "Extract substring";
-            this.expandablePanelExtract.DefaultHeight = 246;
+            this.expandablePanelExtract.DefaultHeight = 276;
             this.expandablePanelExtract.Description = " ";
             this.expandablePanelExtract.Dock = System.Windows.Forms.DockStyle.Top;
             this.expandablePanelExtract.Expanded = true;
@@ -710,10 +710,10 @@ namespace AddinExpress.AddIns.xlDataManager
             this.expandablePanelExtract.PanelControls.Location = new System.Drawing.Point(0, 42);
             this.expandablePanelExtract.PanelControls.Name = "panelControls";
             this.expandablePanelExtract.PanelControls.PanelType = AddinExpress.AddIns.AdxControls.PanelType.ptDefault;
-            this.expandablePanelExtract.PanelControls.Size = new System.Drawing.Size(338, 204);
+            this.expandablePanelExtract.PanelControls.Size = new System.Drawing.Size(338, 234);
             this.expandablePanelExtract.PanelControls.TabIndex = 2;
             this.expandablePanelExtract.ShowDescription = false;
-            this.expandablePanelExtract.Size = new System.Drawing.Size(338, 246);
+            this.expandablePanelExtract.Size = new System.Drawing.Size(338, 276);
             this.expandablePanelExtract.TabIndex = 0;
             this.expandablePanelExtract.UseDefaultStyle = true;
             this.expandablePanelExtract.ExpandedChanged += new System.EventHandler(this.onExpandablePanel_ExpandedChanged);
@@ -740,7 +740,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.panelExtract.Location = new System.Drawing.Point(0, 0);
             this.panelExtract.Name = "panelExtract";
             this.panelExtract.PanelType = AddinExpress.AddIns.AdxControls.PanelType.ptContent;
-            this.panelExtract.Size = new System.Drawing.Size(338, 204);
+            this.panelExtract.Size = new System.Drawing.Size(338, 234);
             this.panelExtract.TabIndex = 0;
             // 
             // radioFirst
@@ -850,7 +850,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.spinnerPositionStart.AllowDecimalValues = false;
             this.spinnerPositionStart.DecimalPlaces = 0;
             this.spinnerPositionStart.Increment = 1;
-            this.spinnerPositionStart.Location = new System.Drawing.Point(210, 89);
+            this.spinnerPositionStart.Location = new System.Drawing.Point(236, 89);
             this.spinnerPositionStart.Maximum = 32767;
             this.spinnerPositionStart.Minimum = 1;
             this.spinnerPositionStart.Name = "spinnerPositionStart";
@@ -878,7 +878,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.spinnerPositionCount.AllowDecimalValues = false;
             this.spinnerPositionCount.DecimalPlaces = 0;
             this.spinnerPositionCount.Increment = 1;
-            this.spinnerPositionCount.Location = new System.Drawing.Point(210, 115);
+            this.spinnerPositionCount.Location = new System.Drawing.Point(236, 115);
             this.spinnerPositionCount.Maximum = 32767;
             this.spinnerPositionCount.Minimum = 1;
             this.spinnerPositionCount.Name = "spinnerPositionCount";
@@ -969,10 +969,10 @@ namespace AddinExpress.AddIns.xlDataManager
             this.expandablePanelCount.DefaultHeight = 136;
             this.expandablePanelCount.Description = " ";
             this.expandablePanelCount.Dock = System.Windows.Forms.DockStyle.Top;
-            this.expandablePanelCount.Expanded = false;
+            this.expandablePanelCount.Expanded = true;
             this.expandablePanelCount.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.expandablePanelCount.HeaderLineVisible = true;
-            this.expandablePanelCount.Location = new System.Drawing.Point(0, 246);
+            this.expandablePanelCount.Location = new System.Drawing.Point(0, 276);
             this.expandablePanelCount.Name = "expandablePanelCount";
             this.expandablePanelCount.PanelControls.BackColor = System.Drawing.Color.FromArgb(250, 250, 250);
             this.expandablePanelCount.PanelControls.Controls.Add(this.panelCount);
@@ -1035,11 +1035,11 @@ namespace AddinExpress.AddIns.xlDataManager
             this.comboBoxFollowingCharacters.IsDropDown = false;
             this.comboBoxFollowingCharacters.IsSymbolsTyping = false;
             this.comboBoxFollowingCharacters.Items = new List<object>();
-            this.comboBoxFollowingCharacters.Location = new System.Drawing.Point(212, 33);
+            this.comboBoxFollowingCharacters.Location = new System.Drawing.Point(236, 33);
             this.comboBoxFollowingCharacters.MaxLength = 255;
             this.comboBoxFollowingCharacters.MaxPopupItemsCount = 10;
             this.comboBoxFollowingCharacters.Name = "comboBoxFollowingCharacters";
-            this.comboBoxFollowingCharacters.Size = new System.Drawing.Size(111, 24);
+            this.comboBoxFollowingCharacters.Size = new System.Drawing.Size(87, 24);
             this.comboBoxFollowingCharacters.TabIndex = 2;
             this.comboBoxFollowingCharacters.UseDefaultStyle = true;
             this.comboBoxFollowingCharacters.TextChanged += new System.EventHandler(this.onOption_Changed);
@@ -1061,7 +1061,7 @@ namespace AddinExpress.AddIns.xlDataManager
             this.panelBottom.Controls.Add(this.checkBoxBackup);
             this.panelBottom.Controls.Add(this.buttonRun);
             this.panelBottom.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panelBottom.Location = new System.Drawing.Point(0, 382);
+            this.panelBottom.Location = new System.Drawing.Point(0, 412);
             this.panelBottom.Name = "panelBottom";
             this.panelBottom.PanelType = AddinExpress.AddIns.AdxControls.PanelType.ptContent;
             this.panelBottom.Size = new System.Drawing.Size(338, 80);
