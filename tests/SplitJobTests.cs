@@ -90,12 +90,12 @@ namespace TextToolkit.Tests
         [Fact]
         public void SplitsByMask()
         {
-            TabPanel panel = open("SplitByMaskText", false, "12-ab cd ef", "x-y", "plain");
+            TabPanel panel = open("SplitByMaskText", false, "ab-cd ef gh", "x-y", "plain");
             AddinHost.Field<ComboBox>(panel, "comboBoxMask").Text = "-* ";
 
             Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
             Assert.Equal("*-* *", AddinHost.Field<ComboBox>(panel, "comboBoxMask").Text);
-            Assert.Equal(new object[] { "12-ab cd ef", "12", "ab", "cd ef", "next" }, row(1, 5));
+            Assert.Equal(new object[] { "ab-cd ef gh", "ab", "cd", "ef gh", null, "next" }, row(1, 6));
             Assert.Equal(new object[] { "x-y", "x", "y", null }, row(2, 4));
             Assert.Equal(new object[] { "plain", "plain", null, null }, row(3, 4));
         }
@@ -107,7 +107,7 @@ namespace TextToolkit.Tests
             AddinHost.Field<TextBox>(panel, "textBoxStrings").Text = " and " + Environment.NewLine + Environment.NewLine + " or ";
 
             Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
-            Assert.Equal(new object[] { "one and two or three", "one", "two", "three", "next" }, row(1, 5));
+            Assert.Equal(new object[] { "one and two or three", "one", "two", "three", null, "next" }, row(1, 6));
             Assert.Equal(new object[] { "andor", "andor", null, null }, row(2, 4));
             Assert.Equal(new object[] { "four", "four", null, null }, row(3, 4));
         }
