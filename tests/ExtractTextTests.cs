@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using AddinExpress.AddIns.Common;
 using AddinExpress.AddIns.xlDataManager;
 using AddinExpress.MSO;
-using AddinExpress.XL;
-using Microsoft.Office.Interop.Excel;
 using Xunit;
+using Button = AddinExpress.AddIns.AdxControls.Button;
+using CheckBox = AddinExpress.AddIns.AdxControls.CheckBox;
+using RadioButton = AddinExpress.AddIns.AdxControls.RadioButton;
+using Spinner = AddinExpress.AddIns.AdxControls.Spinner;
 
 namespace TextToolkit.Tests
 {
@@ -17,87 +17,72 @@ namespace TextToolkit.Tests
     /// </summary>
     public class ExtractTextTests : IDisposable
     {
-        private readonly ApplicationClass app = new ApplicationClass();
-        private readonly AddinModule module = new AddinModule();
-        private readonly Worksheet sheet;
+        private const string Extract = "TabIxnenexData_GroupText_ButtonExtractText";
+        private const string CountCharacters = "TabIxnenexTools_GroupSearch_MenuCount_ButtonCountCharacters";
+        private const string CountWords = "TabIxnenexTools_GroupSearch_MenuCount_ButtonCountWords";
+        private readonly AddinHost host = new AddinHost();
         private ExtractText panel;
-
-        public ExtractTextTests()
-        {
-            ADXExcelHost.Connect(module, app);
-            sheet = (Worksheet)app.Workbooks.Add().ActiveSheet;
-        }
 
         public void Dispose()
         {
-            ADXExcelHost.Shutdown(module);
+            host.Dispose();
         }
 
         private T field<T>(string name)
         {
-            return (T)typeof(ExtractText).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            return AddinHost.Field<T>(panel, name);
         }
 
         /// <summary>
-        /// Puts the values in A1 down, with "next" in B1, selects them and opens the pane on the action as
-        /// AddinManager.startForm does once the licence check has passed.
+        /// Fills A1 down with the values and B1 with "next", clicks the ribbon button (which stops at the
+        /// licence check, having set the action) and opens the pane on that action.
         /// </summary>
-        private void open(ProcessAction action, bool formula, params object[] values)
+        private void open(string button, bool formula, params object[] values)
         {
-            for (int i = 0; i < values.Length; i++)
-                sheet.Range["A" + (i + 1)].Value = values[i];
-            sheet.Range["B1"].Value = "next";
-            sheet.Range["A1:A" + values.Length].Select();
-
-            AddinManager manager = AddinManager.Getinstance();
-            manager.inRibbon = action;
-            manager.enableTaskPane = true;
-            XlTaskPanesManager.ShowTaskPane(manager.TaskPaneItem, true);
-            DataManagerPane pane = (DataManagerPane)manager.TaskPaneItem.TaskPaneInstance;
-            panel = (ExtractText)pane.Controls.OfType<DataManagerControl>().Single().ActiveTab;
-            field<AddinExpress.AddIns.AdxControls.CheckBox>("checkBoxInsertAsFormula").Checked = formula;
+            host.Fill("A1", values);
+            host.Sheet.Range["B1"].Value = "next";
+            using (new ModalWindows())
+                Assert.True(ADXExcelHost.ClickRibbonControl(host.Module, button));
+            panel = (ExtractText)host.OpenPane(AddinManager.Getinstance().inRibbon).ActiveTab;
+            field<CheckBox>("checkBoxInsertAsFormula").Checked = formula;
         }
 
         /// <summary>
-        /// Presses Run; returns the result message and the new column B, as formulas or values.
+        /// Clicks Run; returns the result message and the new column B, as formulas or values.
         /// </summary>
         private object[] run(int rows)
         {
-            using (ModalWindows boxes = new ModalWindows())
-            {
-                typeof(ExtractText).GetMethod("onButtonRun_Click", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(panel, new object[] { null, EventArgs.Empty });
-                Assert.Equal("next", sheet.Range["C1"].Value);
-                return boxes.Texts.Concat(Enumerable.Range(1, rows).Select(r => sheet.Range["B" + r].Formula)).ToArray();
-            }
+            List<string> texts = AddinHost.Click(field<Button>("buttonRun"));
+            Assert.Equal("next", host.Sheet.Range["C1"].Value);
+            return texts.Concat(Enumerable.Range(1, rows).Select(r => host.Sheet.Range["B" + r].Formula)).ToArray();
         }
 
         [Fact]
         public void ExtractsFirstCharactersOfSeveralCells()
         {
-            open(ProcessAction.ExtractTextUs, false, "apple", null, "'00123", "ki");
-            field<AddinExpress.AddIns.AdxControls.RadioButton>("radioFirst").Checked = true;
-            field<AddinExpress.AddIns.AdxControls.Spinner>("spinnerFirst").Value = 3;
+            open(Extract, false, "apple", null, "'00123", "ki");
+            field<RadioButton>("radioFirst").Checked = true;
+            field<Spinner>("spinnerFirst").Value = 3;
 
             Assert.Equal(new object[] { "4 cells have been processed.", "app", "", "001", "ki" }, run(4));
-            Assert.Equal("@", sheet.Range["B3"].NumberFormat);
+            Assert.Equal("@", host.Sheet.Range["B3"].NumberFormat);
             Assert.Equal(ProcessAction.ExtractTextUs, panel.ProcessAction);
         }
 
         [Fact]
         public void CountsCharacters()
         {
-            open(ProcessAction.CountCharacters, false, "abc", "hello world");
+            open(CountCharacters, false, "abc", "hello world");
 
             Assert.True(panel.CountCharactersActive);
             Assert.Equal(new object[] { "2 cells have been processed.", "3", "11" }, run(2));
-            Assert.Equal(11.0, sheet.Range["B2"].Value);
+            Assert.Equal(11.0, host.Sheet.Range["B2"].Value);
         }
 
         [Fact]
         public void CountsWords()
         {
-            open(ProcessAction.CountWords, false, "one, two;three", "  single  ");
+            open(CountWords, false, "one, two;three", "  single  ");
 
             Assert.Equal(ProcessAction.CountWords, panel.ProcessAction);
             Assert.Equal(new object[] { "2 cells have been processed.", "3", "1" }, run(2));
@@ -106,12 +91,27 @@ namespace TextToolkit.Tests
         [Fact]
         public void InsertsFormulas()
         {
-            open(ProcessAction.ExtractTextUs, true, "apple", "kiwi");
-            field<AddinExpress.AddIns.AdxControls.RadioButton>("radioLast").Checked = true;
-            field<AddinExpress.AddIns.AdxControls.Spinner>("spinnerLast").Value = 2;
+            open(Extract, true, "apple", "kiwi");
+            field<RadioButton>("radioLast").Checked = true;
+            field<Spinner>("spinnerLast").Value = 2;
 
             Assert.Equal(new object[] { "2 cells have been processed.", "=RIGHT(RC[-1],2)", "=RIGHT(RC[-1],2)" }, run(2));
-            Assert.Equal("General", sheet.Range["B1"].NumberFormat);
+            Assert.Equal("General", host.Sheet.Range["B1"].NumberFormat);
+        }
+
+        /// <summary>
+        /// Rows hidden by an AutoFilter get no result, and the filter is the same after the run.
+        /// </summary>
+        [Fact]
+        public void SkipsFilteredRowsAndKeepsTheFilter()
+        {
+            open(Extract, false, "fruit", "apple", "kiwi", "apricot");
+            host.Sheet.Range["A1:A4"].AutoFilter(1, "<>apricot");
+            field<RadioButton>("radioFirst").Checked = true;
+            field<Spinner>("spinnerFirst").Value = 2;
+
+            Assert.Equal(new object[] { "3 cells have been processed.", "fr", "ap", "ki", "" }, run(4));
+            Assert.Equal(new object[] { true, "<>apricot" }, new[] { host.Sheet.Range["A4"].EntireRow.Hidden, host.Sheet.AutoFilter.Filters[1].Criteria1 });
         }
 
         private static object algoritm(string name, string argument, object value, bool visible, bool formula)
@@ -162,16 +162,16 @@ namespace TextToolkit.Tests
         /// An empty cell gives an empty text, a hidden row gives no result, an empty text counts 0.
         /// </summary>
         [Theory]
-        [InlineData("First", "1", "", "", null)]
-        [InlineData("After", "a", "", "", null)]
-        [InlineData("Numbers", "", "", "", null)]
-        [InlineData("Count", "", "", 0, null)]
-        [InlineData("Words", "", "", 0, null)]
-        public void EmptyAndHiddenCells(string name, string argument, object empty, object emptyText, object hidden)
+        [InlineData("First", "1", "")]
+        [InlineData("After", "a", "")]
+        [InlineData("Numbers", "", "")]
+        [InlineData("Count", "", 0)]
+        [InlineData("Words", "", 0)]
+        public void EmptyAndHiddenCells(string name, string argument, object emptyText)
         {
-            Assert.Equal(empty, algoritm(name, argument, null, true, false));
+            Assert.Equal("", algoritm(name, argument, null, true, false));
             Assert.Equal(emptyText, algoritm(name, argument, "", true, false));
-            Assert.Equal(hidden, algoritm(name, argument, "abc", false, false));
+            Assert.Null(algoritm(name, argument, "abc", false, false));
         }
 
         [Theory]

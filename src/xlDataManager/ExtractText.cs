@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Runtime.InteropServices;
 using AddinExpress.AddIns.AdxControls;
 using AddinExpress.AddIns.Common;
@@ -589,13 +590,16 @@ namespace AddinExpress.AddIns.xlDataManager
             spinner.Value = (value >= spinner.Minimum && value <= spinner.Maximum) ? value : spinner.Minimum;
         }
 
+        /// <summary>
+        /// The stored history is kept to ExtractTextConsts.MaxListItemsHistory entries.
+        /// </summary>
         private static void setCombobox(AddinExpress.AddIns.AdxControls.ComboBox comboBox, string text, string[] items)
         {
             comboBox.Text = text;
             if (items != null)
             {
                 comboBox.Items.Clear();
-                comboBox.Items.AddRange(items);
+                comboBox.Items.AddRange(items.Take(ExtractTextConsts.MaxListItemsHistory).ToArray());
             }
         }
 
@@ -650,7 +654,6 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 components.Dispose();
             }
-            AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 
