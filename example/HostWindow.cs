@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AddinExpress.MSO;
@@ -81,7 +80,7 @@ namespace TextToolkit.Example
             excel.WorkbookActivate += b => refreshLater();
             refreshTimer.Interval = 500;
             refreshTimer.Tick += (s, e) => refresh();
-            System.Windows.Forms.Application.Idle += onIdle;
+            ADXExcelHost.TaskPaneShowing += onTaskPaneShowing;
             refresh();
             refreshTimer.Start();
         }
@@ -285,34 +284,20 @@ namespace TextToolkit.Example
         }
 
         /// <summary>
-        /// Embeds the panes the add-in has shown: the framework stand-in shows each pane as a form
-        /// of its own, and Excel docks it inside its window where the pane's item says.
+        /// Docks a pane the add-in shows inside the window, where the pane's item says, as Excel does.
         /// </summary>
-        private void onIdle(object sender, EventArgs e)
+        private void onTaskPaneShowing(ADXExcelTaskPanesCollectionItem item, ADXExcelTaskPane pane)
         {
-            foreach (ADXExcelTaskPanesManager manager in componentsOf<ADXExcelTaskPanesManager>())
-                foreach (ADXExcelTaskPanesCollectionItem item in manager.Items)
-                    foreach (ADXExcelTaskPane pane in item.TaskPaneInstances)
-                    {
-                        if (pane.TopLevel)
-                        {
-                            bool visible = pane.Visible;
-                            pane.Visible = false;
-                            pane.TopLevel = false;
-                            pane.FormBorderStyle = FormBorderStyle.None;
-                            body.Controls.Add(pane);
-                            grid.BringToFront();
-                            // Mono leaves the form's top-level window on the screen; a new handle
-                            // removes it.
-                            typeof(Control).GetMethod("RecreateHandle", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pane, null);
-                            pane.Visible = visible;
-                        }
-                        string position = item.Position.ToString();
-                        DockStyle dock = position.EndsWith("Left") ? DockStyle.Left : position.EndsWith("Top") ? DockStyle.Top
-                            : position.EndsWith("Bottom") ? DockStyle.Bottom : DockStyle.Right;
-                        if (pane.Dock != dock)
-                            pane.Dock = dock;
-                    }
+            if (pane.TopLevel)
+            {
+                pane.TopLevel = false;
+                pane.FormBorderStyle = FormBorderStyle.None;
+                body.Controls.Add(pane);
+                grid.BringToFront();
+            }
+            string position = item.Position.ToString();
+            pane.Dock = position.EndsWith("Left") ? DockStyle.Left : position.EndsWith("Top") ? DockStyle.Top
+                : position.EndsWith("Bottom") ? DockStyle.Bottom : DockStyle.Right;
         }
 
         /// <summary>
@@ -322,7 +307,7 @@ namespace TextToolkit.Example
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             refreshTimer.Stop();
-            System.Windows.Forms.Application.Idle -= onIdle;
+            ADXExcelHost.TaskPaneShowing -= onTaskPaneShowing;
             foreach (Excel.Workbook book in excel.Workbooks)
                 ADXExcelHost.CloseWorkbook(book);
             ADXExcelHost.Shutdown(module);

@@ -68,8 +68,9 @@ namespace AddinExpress.AddIns.xlDataManager
         }
 
         /// <summary>
-        /// Every time the pane is shown it opens the tool the ribbon asked for. The ribbon lets
-        /// the pane open only after its launch checks; shown any other way it hides again.
+        /// Every time the pane is shown it takes at least its default width and opens the tool the
+        /// ribbon asked for. The ribbon lets the pane open only after its launch checks; shown any
+        /// other way it hides again.
         /// </summary>
         protected override void OnVisibleChanged(EventArgs e)
         {
@@ -86,6 +87,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 this.Hide();
                 return;
             }
+            XlTaskPanesManager.CheckTaskPaneUserSize(this);
             this.SetActiveTab(manager.inRibbon, true);
             this.dataManagerControl.Visible = true;
         }

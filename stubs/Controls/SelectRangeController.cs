@@ -83,6 +83,7 @@ namespace AddinExpress.AddIns.Controllers
             connectedApp = app;
             app.SheetActivate += onExcel_SelectionChange;
             app.WorkbookActivate += onExcel_SelectionChange;
+            app.SheetSelectionChange += onExcel_SheetSelectionChange;
             refreshItems();
         }
 
@@ -95,10 +96,16 @@ namespace AddinExpress.AddIns.Controllers
             }
             connectedApp.SheetActivate -= onExcel_SelectionChange;
             connectedApp.WorkbookActivate -= onExcel_SelectionChange;
+            connectedApp.SheetSelectionChange -= onExcel_SheetSelectionChange;
             connectedApp = null;
         }
 
         private void onExcel_SelectionChange(object sheetOrWorkbook)
+        {
+            refreshItems();
+        }
+
+        private void onExcel_SheetSelectionChange(object sheet, Range target)
         {
             refreshItems();
         }

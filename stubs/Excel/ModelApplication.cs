@@ -20,6 +20,7 @@ namespace Microsoft.Office.Interop.Excel
         internal int bookCounter;
 
         public event Action<object> SheetActivate, SheetDeactivate;
+        public event Action<object, Range> SheetSelectionChange;
         public event Action<Workbook> NewWorkbook, WorkbookOpen, WorkbookActivate, WorkbookDeactivate, WorkbookBeforeClose, WorkbookAfterClose;
         public event Action<Workbook, Window> WindowActivate, WindowDeactivate, WindowResize;
         public event Action<object> ProtectedViewWindowOpen, ProtectedViewWindowActivate, ProtectedViewWindowDeactivate, ProtectedViewWindowBeforeClose;
@@ -220,6 +221,11 @@ namespace Microsoft.Office.Interop.Excel
             workbooks.Add(wb);
             NewWorkbook?.Invoke(wb);
             activateWorkbook(wb);
+        }
+
+        internal void raiseSheetSelectionChange(object sheet, Range target)
+        {
+            SheetSelectionChange?.Invoke(sheet, target);
         }
 
         internal void raiseWindowResize(WindowClass window)

@@ -310,6 +310,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             sheet.workbook.activateSheet(sheet);
             sheet.selection = new RangeClass(sheet, areas.ToList());
+            sheet.workbook.app.raiseSheetSelectionChange(sheet, sheet.selection);
             return true;
         }
 

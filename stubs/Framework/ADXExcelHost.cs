@@ -1,8 +1,10 @@
 // A stand-in for the add-in framework's host side: it plays Excel's part for the start and the
 // tests, connecting a module to an in-memory Excel, raising its lifecycle in the framework's order,
 // clicking ribbon controls and shutting the add-in down.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using AddinExpress.XL;
 using Microsoft.Office.Interop.Excel;
 
 namespace AddinExpress.MSO
@@ -13,6 +15,17 @@ namespace AddinExpress.MSO
         /// The ribbon the framework asks the add-in for.
         /// </summary>
         public const string ExcelWorkbookRibbonId = "Microsoft.Excel.Workbook";
+
+        /// <summary>
+        /// Raised before a task pane is shown, so that the host can place it in its window where the
+        /// item's Position says, as Excel does.
+        /// </summary>
+        public static event Action<ADXExcelTaskPanesCollectionItem, ADXExcelTaskPane> TaskPaneShowing;
+
+        internal static void RaiseTaskPaneShowing(ADXExcelTaskPanesCollectionItem item, ADXExcelTaskPane pane)
+        {
+            TaskPaneShowing?.Invoke(item, pane);
+        }
 
         /// <summary>
         /// Loads the add-in into Excel: sets HostApplication, connects the module's Excel event

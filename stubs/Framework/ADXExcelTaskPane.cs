@@ -295,6 +295,7 @@ namespace AddinExpress.XL
                 instance = (ADXExcelTaskPane)Activator.CreateInstance(type);
                 instance.Item = this;
             }
+            AddinExpress.MSO.ADXExcelHost.RaiseTaskPaneShowing(this, instance);
             instance.Show();
         }
 
