@@ -487,7 +487,7 @@ namespace AddinExpress.AddIns.xlDataManager
 						{
 							object val = values.GetValue(i, j);
 							object newVal = processValue(val);
-							if (newVal != val)
+							if (Convert.ToString(newVal) != Convert.ToString(val))
 							{
 								changedCellsCount++;
 								// A result that starts with "=" gets a leading apostrophe.
@@ -511,7 +511,7 @@ namespace AddinExpress.AddIns.xlDataManager
 					if (formula != null && formula.ToString().StartsWith("="))
 						return;
 					object newVal = processValue(value);
-					if (newVal != value)
+					if (Convert.ToString(newVal) != Convert.ToString(value))
 					{
 						changedCellsCount++;
 						value = newVal;

@@ -338,23 +338,23 @@ namespace AddinExpress.AddIns.xlDataManager
             }
             if (radioFirst.Checked)
             {
-                regOptions.removeCharactersMethod = 3;
+                regOptions.removeCharactersByPositionMethod = 3;
             }
             else if (radioLast.Checked)
             {
-                regOptions.removeCharactersMethod = 4;
+                regOptions.removeCharactersByPositionMethod = 4;
             }
             else if (radioBeforeText.Checked)
             {
-                regOptions.removeCharactersMethod = 5;
+                regOptions.removeCharactersByPositionMethod = 5;
             }
             else if (radioAfterText.Checked)
             {
-                regOptions.removeCharactersMethod = 6;
+                regOptions.removeCharactersByPositionMethod = 6;
             }
             else if (radioDelete.Checked)
             {
-                regOptions.removeCharactersMethod = 7;
+                regOptions.removeCharactersByPositionMethod = 7;
             }
             regOptions.cbBeforeTextRemoveText = comboBoxBeforeText.Text;
             regOptions.cbBeforeTextRemoveItems = Common.ComboboxItemsToArray(comboBoxBeforeText);

@@ -539,6 +539,8 @@ namespace AddinExpress.AddIns.xlDataManager
                     try
                     {
                         SplitTextOperation.SplitAreaResult areaResult = new SplitTextOperation.SplitAreaResult();
+                        // Added first, so results stay indexed by area number when an area is skipped.
+                        result.Add(areaResult);
                         area = areas[i];
                         areaColumns = area.Columns;
                         areaColumn = areaColumns[1, Type.Missing] as Excel.Range;
@@ -584,7 +586,6 @@ namespace AddinExpress.AddIns.xlDataManager
                             if (columnCount > maxColumnCount)
                                 maxColumnCount = columnCount;
                         }
-                        result.Add(areaResult);
                         areaValue = null;
                     }
                     finally

@@ -376,6 +376,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                     Microsoft.Office.Interop.Excel.Range copiedColumn = null;
                     try {
                         var splitAreaResult = new SplitAreaResult();
+                        // Added first, so results stay indexed by area number when an area is skipped.
+                        splitResult.Add(splitAreaResult);
 
                         copiedArea = copiedAreas[i];
                         copiedColumns = copiedArea.Columns;
@@ -437,7 +439,6 @@ namespace AddinExpress.AddIns.xlDataManager {
                                 maxNewColumnCount = count;
                             }
                         }
-                        splitResult.Add(splitAreaResult);
                         value = null;
                     }
                     finally {
