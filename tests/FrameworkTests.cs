@@ -78,7 +78,7 @@ namespace TextToolkit.Tests
         }
 
         [Fact]
-        public void DisableAblebitsRibbonKeepsButtonsOff()
+        public void DisablingTheRibbonKeepsButtonsOff()
         {
             Workbook book = app.Workbooks.Add();
 

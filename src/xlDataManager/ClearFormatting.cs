@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using xlDataManager = AddinExpress.AddIns.xlDataManager;
+using xlDataManager;
 using AddinExpress.XL;
 using AddinExpress.MSO;
 using AddinExpress.AddIns.Common;

@@ -1,1 +1,0 @@
-namespace AddinExpress { internal static class Placeholder { static System.Windows.Forms.Form f; } }
