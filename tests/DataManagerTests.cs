@@ -98,7 +98,7 @@ namespace TextToolkit.Tests
         [InlineData("Trim", "  a b\u00A0 ", "a b", "12.5", 1)]
         [InlineData("Iterative", "a  \t b", "a b", "12.5", 1)]
         [InlineData("Nbsp", "a\u00A0b&nbsp;c", "abc", "12.5", 1)]
-        [InlineData("NonPrinting", "a\tb\u0001", "ab", "12.5", 1)]
+        [InlineData("NonPrinting", "a\t\u040Cb\u0001\u0081", "a\u040Cb", "12.5", 1)]
         [InlineData("Digits", "A1b2", "Ab", ".", 2)]
         [InlineData("Letters", "a1-B", "1-", "12.5", 1)]
         [InlineData("Symbols", "$1,000.50 USD!", "100050 USD", "125", 2)]

@@ -77,6 +77,10 @@ namespace TextToolkit.Tests
             Assert.True(panel.CountCharactersActive);
             Assert.Equal(new object[] { "2 cells have been processed.", "3", "11" }, run(2));
             Assert.Equal(11.0, host.Sheet.Range["B2"].Value);
+
+            // Plain Extract Text, opened next on the same panel, extracts again.
+            host.OpenPane(ProcessAction.ExtractText).SetActiveTab(ProcessAction.ExtractText);
+            Assert.Equal(ProcessAction.ExtractTextUs, panel.ProcessAction);
         }
 
         [Fact]
@@ -140,6 +144,7 @@ namespace TextToolkit.Tests
         [InlineData("At", "3:2", "abcdef", "cd")]
         [InlineData("At", "5:10", "abcdef", "ef")]
         [InlineData("At", "7:1", "abcdef", "")]
+        [InlineData("At", "0:2", "abcdef", "")]
         [InlineData("Before", "WORLD", "Hello world", "Hello ")]
         [InlineData("Before", "Hello", "Hello world", "")]
         [InlineData("Before", "x", "Hello world", "")]
@@ -159,7 +164,7 @@ namespace TextToolkit.Tests
         }
 
         /// <summary>
-        /// An empty cell gives an empty text, a hidden row gives no result, an empty text counts 0.
+        /// An empty cell gives an empty text, a hidden row gives no result (nor a formula), an empty text counts 0.
         /// </summary>
         [Theory]
         [InlineData("First", "1", "")]
@@ -172,6 +177,7 @@ namespace TextToolkit.Tests
             Assert.Equal("", algoritm(name, argument, null, true, false));
             Assert.Equal(emptyText, algoritm(name, argument, "", true, false));
             Assert.Null(algoritm(name, argument, "abc", false, false));
+            Assert.Null(algoritm(name, argument, "abc", false, true));
         }
 
         [Theory]

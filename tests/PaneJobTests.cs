@@ -1,5 +1,7 @@
 using System;
+using System.Reflection;
 using AddinExpress.AddIns.AdxControls;
+using AddinExpress.AddIns.Templates;
 using AddinExpress.AddIns.xlDataManager;
 using AddinExpress.MSO;
 using Microsoft.Office.Interop.Excel;
@@ -81,6 +83,13 @@ namespace TextToolkit.Tests
             Assert.Equal(new[] { "2 cells have been processed." }, click(panel, "buttonRemove"));
             Assert.Equal(new object[] { "abc", null, 12.5, "none" }, host.Column("A1", 4));
             Assert.IsType<RemoveCharactersAndSubstrings>(panel);
+
+            // Non-printing characters go; Cyrillic letters stay.
+            check(panel, "radioSets", true);
+            AddinHost.Field<ComboBox>(panel, "comboBoxSets").Text = AddinExpress.AddIns.xlDataManager.Localization.ui.cbSetsNonPrinting;
+            host.Fill("A6", "\u040Cb\t\u0081", "\u0452");
+            Assert.Equal(new[] { "1 cell has been processed." }, click(panel, "buttonRemove"));
+            Assert.Equal(new object[] { "\u040Cb", "\u0452" }, host.Column("A6", 2));
         }
 
         [Fact]
@@ -93,6 +102,11 @@ namespace TextToolkit.Tests
             Assert.Equal(new[] { "4 cells have been processed." }, click(panel, "buttonRemove"));
             Assert.Equal(new object[] { "cdef", 345.0, null, null }, host.Column("A1", 4));
             Assert.IsType<RemoveCharactersByPosition>(panel);
+
+            // A one-cell area whose result begins with "=" keeps it as text.
+            host.Fill("A6", "ab=1");
+            Assert.Equal(new[] { "1 cell has been processed." }, click(panel, "buttonRemove"));
+            Assert.Equal("=1", host.Sheet.Range["A6"].Value);
         }
 
         [Fact]
@@ -136,6 +150,14 @@ namespace TextToolkit.Tests
             Assert.Equal(new[] { "2 cells have been processed." }, click(panel, "buttonRemove"));
             Assert.Equal(new object[] { "key=", "a=", "none" }, host.Column("A1", 3));
             Assert.IsType<RemoveCharacters>(panel);
+
+            // Non-printing characters go; Cyrillic letters stay.
+            check(panel, "expandablePanelChar", true);
+            check(panel, "radioSets", true);
+            AddinHost.Field<ComboBox>(panel, "comboBoxSets").Text = AddinExpress.AddIns.xlDataManager.Localization.ui.cbSetsNonPrinting;
+            host.Fill("A6", "\u040Cb\t\u0081", "\u0452");
+            Assert.Equal(new[] { "1 cell has been processed." }, click(panel, "buttonRemove"));
+            Assert.Equal(new object[] { "\u040Cb", "\u0452" }, host.Column("A6", 2));
         }
 
         /// <summary>
@@ -159,6 +181,15 @@ namespace TextToolkit.Tests
             Assert.Equal(new object[] { "General", false, (int)XlPattern.xlPatternNone, (int)XlLineStyle.xlContinuous, 1.5 },
                 new[] { range.NumberFormat, range.Font.Bold, range.Interior.Pattern, range.Borders[XlBordersIndex.xlEdgeBottom].LineStyle, range.Cells[1, 1].Value });
             Assert.IsType<ClearFormatting>(panel);
+
+            // Every option checked and the run cancelled in the first area: the next area keeps its format.
+            foreach (string name in new[] { "Aligment", "TextColor", "Borders", "Conditional" })
+                check(panel, "checkBox" + name, true);
+            host.Sheet.Range["C1"].NumberFormat = "0.00";
+            host.Sheet.Range["A1,C1"].Select();
+            panel.GetType().GetMethod("processDataThread", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(panel, new object[] { new ProgressValueArgs { Cancel = true } });
+            Assert.Equal(new object[] { "General", "0.00" }, new[] { host.Sheet.Range["A1"].NumberFormat, host.Sheet.Range["C1"].NumberFormat });
         }
 
         [Fact]

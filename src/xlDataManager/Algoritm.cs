@@ -74,8 +74,10 @@ namespace AddinExpress.AddIns.xlDataManager
 
         public override object ProcessToFormula(object value, bool visible)
         {
-            // R1C1 reference to the cell one column to the left in the same row. This formula
-            // ignores row visibility.
+            if (ProcessOnlyVisibleRows && !visible)
+                return null;
+
+            // R1C1 reference to the cell one column to the left in the same row.
             return "=LEN(RC[-1])";
         }
 
@@ -476,12 +478,11 @@ namespace AddinExpress.AddIns.xlDataManager
             if (_position > stringValue.Length)
                 return string.Empty;
 
-            if (_position < 0)
+            if (_position < 1)
                 return string.Empty;
 
-            // _position is 1-based to match MID. A zero position still reaches Substring with -1
-            // and throws, because only negative positions are rejected above. For "abcdef" at
-            // position 3 with count 2, the result is "cd".
+            // _position is 1-based to match MID. For "abcdef" at position 3 with count 2, the
+            // result is "cd".
             return stringValue.Substring(_position - 1,
                 Math.Min(stringValue.Length - _position + 1, _count)
             );

@@ -288,6 +288,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                                 areaCells = area.Cells;
 
                                 changedCellsCount = changedCellsCount + areaCells.Count;
+                                if (e.Cancel)
+                                    return;
                                 continue;
                             }
 
@@ -444,14 +446,14 @@ namespace AddinExpress.AddIns.xlDataManager {
                         return;
                 }
             } finally {
-                if (range != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
+                if (range != null && range != destrangeCells) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(range);
                 range = null;
 
                 if (destrangeCells != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(destrangeCells);
                 destrangeCells = null;
 
                 if (clearCellsAreas != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(clearCellsAreas);
-                destrangeCells = null;
+                clearCellsAreas = null;
 
             }
         }

@@ -561,11 +561,12 @@ namespace AddinExpress.AddIns.xlDataManager
                     break;
                 case ProcessAction.ExtractText:
                     this.ActiveTab = this.GetExtractText();
+                    this.GetExtractText().SetFastForm(1);
                     break;
                 case ProcessAction.ExtractTextUs:
                     // ExtractTextUs, CountCharacters and CountWords reuse the ExtractText panel.
                     // The value passed to SetFastForm is the only thing that tells these modes
-                    // apart, and plain ExtractText passes none.
+                    // apart; plain ExtractText extracts like ExtractTextUs.
                     this.ActiveTab = this.GetExtractText();
                     this.GetExtractText().SetFastForm(1);
                     break;

@@ -341,7 +341,7 @@ namespace AddinExpress.AddIns.xlDataManager
             try
             {
 
-	            { Workbook wb = null; try { wb = owner.selectRangeControllerItem.SelectedRange.GetWorkbook(); Is1904DateSystem = wb.Date1904; } finally { if (wb != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(wb); wb = null; } }
+	            { Workbook wb = null; try { wb = owner.selectRangeControllerItem.SelectedRange.GetWorkbook(); Is1904DateSystem = operation.Is1904DateSystem = wb.Date1904; } finally { if (wb != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(wb); wb = null; } }
 	
 	            e.Text = xlDataManager.Localization.messages.CellProcessing;
 	            targetRange = owner.selectRangeControllerItem.SelectedRange.GetRange();
@@ -589,9 +589,10 @@ namespace AddinExpress.AddIns.xlDataManager
                         switch (operation.Set)
                         {
                             case RemoveCharactersOperation.Sets.NonPrinting :
-                                // Control codes below 32, DEL (127) and the other listed code
-                                // points are dropped. Every other character is kept.
-                                if (valueString[i] < 32 || valueString[i] == 127 || valueString[i] == 0x403 || valueString[i] == 0x40C || valueString[i] == 0x40F || valueString[i] == 0x452 || valueString[i] == 0x45C || valueString[i] == 0x200B)
+                                // Control codes below 32, DEL (127), the unassigned controls 0x81,
+                                // 0x8D, 0x8F, 0x90 and 0x9D, and 0x200B are dropped. Every other
+                                // character is kept.
+                                if (valueString[i] < 32 || valueString[i] == 127 || valueString[i] == 0x81 || valueString[i] == 0x8D || valueString[i] == 0x8F || valueString[i] == 0x90 || valueString[i] == 0x9D || valueString[i] == 0x200B)
                                     continue;
                                 newValue.Append(valueString[i]);
                                 break;

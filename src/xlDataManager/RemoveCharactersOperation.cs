@@ -191,11 +191,11 @@ namespace AddinExpress.AddIns.xlDataManager
 
     private const int asciiNonPrint = 31;
     private const int charDEL = 127;
-    private const int charAYa = 1027;
-    private const int charAYe = 1036;
-    private const int charAY = 1039;
-    private const int charAYu = 1106;
-    private const int charAYenn = 1116;
+    private const int charAYa = 129;
+    private const int charAYe = 141;
+    private const int charAY = 143;
+    private const int charAYu = 144;
+    private const int charAYenn = 157;
     private const int charZWNJ = 8203;
 
     #endregion
@@ -370,6 +370,8 @@ namespace AddinExpress.AddIns.xlDataManager
                 if (newVal != null && !newVal.Equals(value2))
                 {
                   obj.ChangedCellsCount++;
+                  if (newVal.ToString().StartsWith("="))
+                    newVal = "'" + newVal;
                   value2 = newVal;
                 }
               }

@@ -13,8 +13,8 @@ namespace AddinExpress.AddIns.xlDataManager
 	    }
 
         /// <summary>
-        /// Keeps characters whose code is above 31, except 127, a fixed set of Cyrillic-range codes
-        /// and 8203. Tab, line feed and carriage return are all below 32, so they are removed too.
+        /// Keeps characters whose code is above 31, except 127, the unassigned control codes 129, 141,
+        /// 143, 144 and 157, and 8203. Tab, line feed and carriage return are all below 32, so they are removed too.
         /// </summary>
         private string exclude(string value)
         {
@@ -25,7 +25,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 char c = value[i];
                 int code = (int)c;
 
-                if (code > 31 && code != 127 && code != 1027 && code != 1036 && code !=1039 && code != 1106 && code != 1116 && code != 8203 ) 
+                if (code > 31 && code != 127 && code != 129 && code != 141 && code !=143 && code != 144 && code != 157 && code != 8203 ) 
                 {
                     sb.Append(c);
                 }
