@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using AddinExpress.AddIns.AdxControls;
 using AddinExpress.AddIns.xlDataManager;
 using AddinExpress.MSO;
@@ -28,13 +29,36 @@ namespace TextToolkit.Tests
         {
             host.Sheet.Range["C1"].Value = "next";
             host.Fill("A1", values);
-            using (new ModalWindows())
-                Assert.True(ADXExcelHost.ClickRibbonControl(host.Module, "TabIxnenexData_GroupText_Button" + button));
-            TabPanel panel = host.OpenPane(AddinManager.Getinstance().inRibbon).ActiveTab;
+            // The Split Text menu itself opens nothing: its tab opens on its action.
+            ProcessAction action = ProcessAction.SplitText;
+            if (button != "SplitText")
+            {
+                using (new ModalWindows())
+                    Assert.True(ADXExcelHost.ClickRibbonControl(host.Module, "TabIxnenexData_GroupText_Button" + button));
+                action = AddinManager.Getinstance().inRibbon;
+            }
+            TabPanel panel = host.OpenPane(action).ActiveTab;
             AddinHost.Field<RadioButton>(panel, "radioColumns").Checked = !rows;
             AddinHost.Field<RadioButton>(panel, "radioRows").Checked = rows;
             AddinHost.Field<CheckBoxBackup>(panel, "checkBoxBackup").Checked = false;
             return panel;
+        }
+
+        /// <summary>
+        /// Splits at commas alone; treat, whether consecutive delimiters count as one.
+        /// </summary>
+        private static void commaOnly(TabPanel panel, bool treat)
+        {
+            if (panel is SplitText)
+            {
+                AddinHost.Field<ExpandablePanel>(panel, "expandablePanelMask").Expanded = false;
+                AddinHost.Field<ExpandablePanel>(panel, "expandablePanelStrings").Expanded = false;
+                AddinHost.Field<ExpandablePanel>(panel, "expandablePanelChar").Expanded = true;
+            }
+            AddinHost.Field<CheckBox>(panel, "checkBoxComma").Checked = true;
+            foreach (string name in new[] { "Space", "Semicolon", "LineBreak", "Custom" })
+                AddinHost.Field<CheckBox>(panel, "checkBox" + name).Checked = false;
+            AddinHost.Field<CheckBox>(panel, "checkBoxTreat").Checked = treat;
         }
 
         private object[] row(int row, int count)
@@ -70,18 +94,34 @@ namespace TextToolkit.Tests
         [Fact]
         public void SplitsByCharactersToRows()
         {
-            TabPanel panel = open("SplitByCharactersText", true, "a,b,c", "d", "e,f");
-            AddinHost.Field<CheckBox>(panel, "checkBoxComma").Checked = true;
-            AddinHost.Field<CheckBox>(panel, "checkBoxSpace").Checked = false;
-            AddinHost.Field<CheckBox>(panel, "checkBoxSemicolon").Checked = false;
-            AddinHost.Field<CheckBox>(panel, "checkBoxLineBreak").Checked = false;
-            AddinHost.Field<CheckBox>(panel, "checkBoxCustom").Checked = false;
-            AddinHost.Field<CheckBox>(panel, "checkBoxTreat").Checked = false;
+            TabPanel panel = open("SplitByCharactersText", true, "a,b,c", "d,", "e,f");
+            commaOnly(panel, true);
 
             Assert.Equal(new[] { "3 cells have been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
-            Assert.Equal(new object[] { "a,b,c", null, null, "d", "e,f", null, null }, host.Column("A1", 7));
+            Assert.Equal(new object[] { "a,b,c", null, null, "d,", "e,f", null, null }, host.Column("A1", 7));
             Assert.Equal(new object[] { "a", "b", "c", "d", "e", "f", null }, host.Column("B1", 7));
             Assert.Equal("next", host.Sheet.Range["D1"].Value);
+        }
+
+        /// <summary>
+        /// Where no cells can be inserted (a used cell at the sheet's edge would be pushed off it), the run stops
+        /// and writes nothing over the cells that did not move.
+        /// </summary>
+        [Theory]
+        [InlineData("SplitByCharactersText", false)]
+        [InlineData("SplitByCharactersText", true)]
+        [InlineData("SplitText", false)]
+        [InlineData("SplitText", true)]
+        public void SplitStopsWhereCellsCannotBeInserted(string button, bool rows)
+        {
+            host.Sheet.Range[rows ? "A1048576" : "XFD1"].Value = "edge";
+            TabPanel panel = open(button, rows, "a,b", "c,d");
+            commaOnly(panel, false);
+
+            List<string> texts = AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit"));
+            Assert.Equal(AddinExpress.AddIns.xlDataManager.Localization.messages.msgWarningCannotAddNewColumns, texts[0]);
+            Assert.Equal(new object[] { null, null, null, null }, host.Column("B1", 4));
+            Assert.Equal("next", host.Sheet.Range[rows ? "D1" : "C1"].Value);
         }
 
         /// <summary>

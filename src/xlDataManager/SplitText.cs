@@ -469,7 +469,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     }
                     catch (System.Runtime.InteropServices.COMException)
                     {
-                        Messages.ShowInformation(AddinImages.split_cells_all_16_112, Localization.messages.msgWarningCannotAddNewColumns, TabName);
+                        lastError = Localization.messages.msgWarningCannotAddNewColumns;
                         return;
                     }
                     finally
@@ -604,6 +604,8 @@ namespace AddinExpress.AddIns.xlDataManager
                     // data beside it is shifted rather than overwritten. Example: at most 3 parts
                     // gives 3 new columns.
                     insertColumns(specialRange, maxColumnCount);
+                    if (!string.IsNullOrEmpty(lastError))
+                        return;
                     for (int i = 1; i <= count; i++)
                     {
                         Excel.Range area = null;
@@ -685,6 +687,8 @@ namespace AddinExpress.AddIns.xlDataManager
                     // The rows direction writes into one new column to the right. The source
                     // column keeps its text, and the parts go down beside it.
                     insertColumns(specialRange, 1);
+                    if (!string.IsNullOrEmpty(lastError))
+                        return;
                     for (int i = 1; i <= count; i++)
                     {
                         Excel.Range area = null;
@@ -736,6 +740,8 @@ namespace AddinExpress.AddIns.xlDataManager
                                     // insertRows adds valuesCount - 1 rows below, so each value
                                     // occupies exactly valuesCount rows.
                                     insertRows(targetColumn, valuesCount);
+                                    if (!string.IsNullOrEmpty(lastError))
+                                        return;
                                     targetRow += valuesCount;
                                     resultRow++;
                                     

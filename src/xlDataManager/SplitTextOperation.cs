@@ -291,7 +291,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                         s = entire.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Microsoft.Office.Interop.Excel.XlInsertFormatOrigin.xlFormatFromLeftOrAbove) as Microsoft.Office.Interop.Excel.Range;
                     }
                     catch (System.Runtime.InteropServices.COMException) {
-                        AddinExpress.AddIns.Common.Messages.ShowInformation(AddinImages.split_cells_all_16_112, AddinExpress.AddIns.xlDataManager.Localization.messages.msgWarningCannotAddNewColumns, operation.panel.TabName);
+                        operation.lastError = AddinExpress.AddIns.xlDataManager.Localization.messages.msgWarningCannotAddNewColumns;
                         return;
                     }
                     finally {
@@ -413,8 +413,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                                 var strs = splitValue(ob, operation);
                                 // A value that yields one part can still differ from the source
                                 // text. For example, "a;" split on ";" with empty entries removed
-                                // gives just "a". This flag then forces the column branch below,
-                                // so the trimmed text is written back.
+                                // gives just "a". When no value splits further, this flag then
+                                // takes the column branch below, so the trimmed text is written back.
                                 if(strs.Count == 1 && !isOnlyDelimiterChanged) {
                                     isOnlyDelimiterChanged = strs[0] != ob.ToString();
                                 }
@@ -458,8 +458,11 @@ namespace AddinExpress.AddIns.xlDataManager {
                 }
                 
                 // Set values
-                if (((operation.Direction == SplitDirection.Columns && maxNewColumnCount > 1) || isOnlyDelimiterChanged)) {
+                if (((operation.Direction == SplitDirection.Columns && maxNewColumnCount > 1) || (isOnlyDelimiterChanged && maxNewColumnCount == 1))) {
                     insertColumns(copiedRange, maxNewColumnCount, operation);
+                    if (!string.IsNullOrEmpty(operation.lastError)) {
+                        return;
+                    }
                     for (var i = 1; i <= copiedAreasCount; i++) {
                         Microsoft.Office.Interop.Excel.Range copiedArea = null;
                         Microsoft.Office.Interop.Excel.Range copiedColumns = null;
@@ -558,6 +561,9 @@ namespace AddinExpress.AddIns.xlDataManager {
                     // Rows mode stacks the parts downward, so only one column is inserted to the
                     // right to receive them.
                     insertColumns(copiedRange, 1, operation);
+                    if (!string.IsNullOrEmpty(operation.lastError)) {
+                        return;
+                    }
                     for (var i = 1; i <= copiedAreasCount; i++) {
                         Microsoft.Office.Interop.Excel.Range copiedArea = null;
                         Microsoft.Office.Interop.Excel.Range copiedColumns = null;
@@ -604,6 +610,9 @@ namespace AddinExpress.AddIns.xlDataManager {
 
                                     // resize rows count
                                     insertRows(curRow, curResultCount, operation);
+                                    if (!string.IsNullOrEmpty(operation.lastError)) {
+                                        return;
+                                    }
                                     // The next source row sits below the rows just inserted. For
                                     // example, a first cell split into 3 parts adds 2 rows, so the
                                     // next source cell is at srcRow 1 + 3 = 4.
