@@ -144,5 +144,30 @@ namespace TextToolkit.Tests
             app.Workbooks.Add();
             Assert.Equal(address, range.SelectedRange.FullAddress);
         }
+
+        /// <summary>
+        /// Every tool's panel follows the auto-backup settings while it lives, and no longer once it is
+        /// disposed.
+        /// </summary>
+        [Fact]
+        public void DisposedPanelsStopFollowingTheBackupSettings()
+        {
+            Func<TabPanel[]> following = () => (AutoBackup.OnAutoBackupSettingsChanged?.GetInvocationList() ?? new Delegate[0])
+                .Select(d => d.Target).OfType<TabPanel>().ToArray();
+            TabPanel[] before = following();
+            app.Workbooks.Add();
+            DataManagerPane pane = showDataManagerPane();
+            DataManagerControl control = pane.Controls.OfType<DataManagerControl>().Single();
+            foreach (ProcessAction action in Enum.GetValues(typeof(ProcessAction)))
+                control.SetActiveTab(action);
+            // The one panel that no action opens.
+            new RemoveUnwantedCharacters(control);
+            TabPanel[] panels = following().Except(before).ToArray();
+            Assert.Equal(14, panels.Length);
+
+            foreach (TabPanel panel in panels)
+                panel.Dispose();
+            Assert.Empty(following().Intersect(panels));
+        }
     }
 }

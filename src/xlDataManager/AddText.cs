@@ -834,6 +834,7 @@ namespace AddinExpress.AddIns.xlDataManager
 		{
 			if (disposing && (components != null))
 				components.Dispose();
+			AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
 			base.Dispose(disposing);
 		}
 

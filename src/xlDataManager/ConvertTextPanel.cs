@@ -42,7 +42,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             LoadSettings(owner.RegOptions);
 
             // Subscribes to a static delegate, so this panel stays referenced by AutoBackup for as
-            // long as it is subscribed. No unsubscribe appears in Dispose.
+            // long as it is subscribed. Dispose unsubscribes.
             AutoBackup.OnAutoBackupSettingsChanged = Delegate.Combine(AutoBackup.OnAutoBackupSettingsChanged,
                 new AutoBackupSettingsChanged(OnAutoBackupSettingsChanged)) as AutoBackupSettingsChanged;
         }
@@ -424,6 +424,8 @@ namespace AddinExpress.AddIns.xlDataManager {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            AutoBackup.OnAutoBackupSettingsChanged = Delegate.Remove(AutoBackup.OnAutoBackupSettingsChanged,
+                new AutoBackupSettingsChanged(OnAutoBackupSettingsChanged)) as AutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 

@@ -654,6 +654,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 components.Dispose();
             }
+            AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 

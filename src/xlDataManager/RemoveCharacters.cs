@@ -965,6 +965,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 components.Dispose();
             }
+            AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 

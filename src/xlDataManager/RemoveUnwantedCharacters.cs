@@ -487,6 +487,7 @@ namespace AddinExpress.AddIns.xlDataManager
 					components.Dispose();
 				}
 			}
+			AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
 			base.Dispose( disposing );
 		}
 

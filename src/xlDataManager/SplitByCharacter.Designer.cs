@@ -17,6 +17,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 components.Dispose();
             }
+            AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 

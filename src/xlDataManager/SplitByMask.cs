@@ -56,8 +56,8 @@ namespace AddinExpress.AddIns.xlDataManager
             DPIUtils.RelocateDPIManually(this, true);
             this.LoadSettings(owner.RegOptions);
 
-            // This subscribes to a static event, and the shown Dispose never unsubscribes, so the
-            // handler keeps this panel reachable.
+            // This subscribes to a static event; Dispose unsubscribes, so the handler does not keep
+            // this panel reachable.
             AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged += OnAutoBackupSettingsChanged;
         }
 
@@ -310,6 +310,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 components.Dispose();
             }
+            AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
 

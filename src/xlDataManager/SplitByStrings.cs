@@ -35,7 +35,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             this.applyLanguage();
             DPIUtils.RelocateDPIManually(this, true);
             LoadSettings(this.owner.RegOptions);
-            // Subscribes to a static event, which keeps a reference to this pane.
+            // Subscribes to a static event, which keeps a reference to this pane until Dispose.
             AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged += OnAutoBackupSettingsChanged;
         }
 
@@ -372,6 +372,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             if (disposing && (this.components != null)) {
                 this.components.Dispose();
             }
+            AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged -= OnAutoBackupSettingsChanged;
             base.Dispose(disposing);
         }
     }

@@ -309,6 +309,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 		{
 			if( disposing && components != null )
 				components.Dispose();
+			AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged -= new AddinExpress.AddIns.Common.AutoBackupSettingsChanged(this.OnAutoBackupSettingsChanged);
 			base.Dispose( disposing );
 		}
 
