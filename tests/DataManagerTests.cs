@@ -97,7 +97,7 @@ namespace TextToolkit.Tests
         [Theory]
         [InlineData("Trim", "  a b\u00A0 ", "a b", "12.5", 1)]
         [InlineData("Iterative", "a  \t b", "a b", "12.5", 1)]
-        [InlineData("Nbsp", "a\u00A0b&nbsp;c", "abc", "12.5", 1)]
+        [InlineData("Nbsp", "a\u00A0b&nbsp;c&nb\u200Csp;", "abc&nb\u200Csp;", "12.5", 1)]
         [InlineData("NonPrinting", "a\t\u040Cb\u0001\u0081", "a\u040Cb", "12.5", 1)]
         [InlineData("Digits", "A1b2", "Ab", ".", 2)]
         [InlineData("Letters", "a1-B", "1-", "12.5", 1)]

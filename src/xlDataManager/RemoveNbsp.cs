@@ -33,7 +33,7 @@ namespace AddinExpress.AddIns.xlDataManager
 
 			// Repeated until none remain, because removing one "&nbsp;" can join text into a new
 			// one, e.g. "&nb&nbsp;sp;" becomes "&nbsp;" and then "".
-			while (temp.IndexOf(nbsp_HTML) > -1)
+			while (temp.IndexOf(nbsp_HTML, StringComparison.Ordinal) > -1)
 			{
 				temp = temp.Replace(nbsp_HTML, string.Empty);
 			}
