@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AddinExpress.AddIns.AdxControls;
+using AddinExpress.AddIns.Common;
 using AddinExpress.AddIns.xlDataManager;
 using AddinExpress.MSO;
 using Xunit;
@@ -138,6 +139,17 @@ namespace TextToolkit.Tests
             Assert.Equal(new object[] { "ab-cd ef gh", "ab", "cd", "ef gh", null, "next" }, row(1, 6));
             Assert.Equal(new object[] { "x-y", "x", "y", null }, row(2, 4));
             Assert.Equal(new object[] { "plain", "plain", null, null }, row(3, 4));
+
+            // A change of the auto-backup settings brings back the split's own backup action.
+            adxRegistry options = AddinHost.Field<DataManagerControl>(panel, "owner").RegOptions;
+            AutoBackupActions split = options.SplitTextBackupAction, add = options.AddTextBackupAction;
+            options.SplitTextBackupAction = AutoBackupActions.Copy;
+            options.AddTextBackupAction = AutoBackupActions.Move;
+            AutoBackup.Settings.Enabled = true;
+            AutoBackup.Settings.Enabled = false;
+            Assert.Equal(AutoBackupActions.Copy, AddinHost.Field<CheckBoxBackup>(panel, "checkBoxBackup").Action);
+            options.SplitTextBackupAction = split;
+            options.AddTextBackupAction = add;
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 			// When the auto-backup settings change, the checkbox availability and its action are
 			// refreshed from the current settings.
 			this.checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
-			this.checkBoxBackup.Action = this.owner.RegOptions.AddTextBackupAction;
+			this.checkBoxBackup.Action = this.owner.RegOptions.ChangeCaseBackupAction;
 		}
 
 		#region Constants

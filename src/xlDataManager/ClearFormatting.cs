@@ -33,10 +33,10 @@ namespace AddinExpress.AddIns.xlDataManager {
             AddinExpress.AddIns.Common.AutoBackup.OnAutoBackupSettingsChanged += OnAutoBackupSettingsChanged;
         }
         void OnAutoBackupSettingsChanged() {
-            // When auto-backup settings change, the backup action is taken from the shared option
-            // instead of the one saved for this panel.
+            // When auto-backup settings change, the backup action is taken from the one saved for
+            // this panel.
             checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.ClearFormattingBackupAction;
         }
 
         internal override string HelpTopic {

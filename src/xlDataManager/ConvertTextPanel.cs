@@ -49,7 +49,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
         private void OnAutoBackupSettingsChanged() {
             checkBoxBackup.EnableWorkbookAutoBackup = AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.ConvertTextBackupAction;
         }
 
         internal override Size DpiDefaultSize {

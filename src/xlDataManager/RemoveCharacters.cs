@@ -76,7 +76,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private void OnAutoBackupSettingsChanged()
         {
             checkBoxBackup.EnableWorkbookAutoBackup = AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.RemoveCharactersBackupAction;
         }
 
         internal override Size DpiDefaultSize

@@ -58,7 +58,7 @@ namespace AddinExpress.AddIns.xlDataManager
       // Keeps the backup checkbox in line with the global auto-backup setting while the pane is
       // open.
       checkBoxBackup.EnableWorkbookAutoBackup = AutoBackup.Enabled;
-      checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+      checkBoxBackup.Action = owner.RegOptions.RemoveCharactersBackupAction;
     }
 
     internal override System.Drawing.Size DpiDefaultSize

@@ -59,7 +59,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private void OnAutoBackupSettingsChanged()
         {
             checkBoxBackup.EnableWorkbookAutoBackup = AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.RemoveCharactersBackupAction;
         }
 
         internal override Size DpiDefaultSize => new Size(DPIUtils.GetDPISize(DPI, 338), DPIUtils.GetDPISize(DPI, 219));

@@ -65,7 +65,7 @@ namespace AddinExpress.AddIns.xlDataManager
         {
             // Unlike the constructor, this does not also check AddinManager.IsAutoBackupEnabled.
             checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.SplitTextBackupAction;
         }
 
         internal override Size DpiDefaultSize

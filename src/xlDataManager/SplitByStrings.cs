@@ -42,9 +42,9 @@ namespace AddinExpress.AddIns.xlDataManager {
         private void OnAutoBackupSettingsChanged()
         {
             // When the global auto-backup setting changes, the backup box takes the new enabled
-            // state and the stored add-text backup action.
+            // state and the stored split backup action.
             this.checkBoxBackup.EnableWorkbookAutoBackup = AddinExpress.AddIns.Common.AutoBackup.Enabled;
-            this.checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            this.checkBoxBackup.Action = owner.RegOptions.SplitTextBackupAction;
         }
 
         internal override System.Drawing.Size DpiDefaultSize

@@ -51,7 +51,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private void OnAutoBackupSettingsChanged()
         {
             checkBoxBackup.EnableWorkbookAutoBackup = AutoBackup.Enabled;
-            checkBoxBackup.Action = owner.RegOptions.AddTextBackupAction;
+            checkBoxBackup.Action = owner.RegOptions.SplitTextBackupAction;
         }
 
         internal override Size DpiDefaultSize
