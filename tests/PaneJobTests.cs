@@ -137,6 +137,15 @@ namespace TextToolkit.Tests
             Assert.Equal(new[] { "3 cells have been processed." }, click(panel, "buttonAddText"));
             Assert.Equal(new object[] { "ID-a", 12.0, "ID-", "ID-b" }, host.Column("A1", 4));
             Assert.IsType<AddText>(panel);
+
+            // Empty cells alone take the text too, several or one.
+            host.Sheet.Range["B9"].Value = "end";
+            foreach (string address in new[] { "A6:A7", "A9" })
+            {
+                host.Sheet.Range[address].Select();
+                click(panel, "buttonAddText");
+            }
+            Assert.Equal(new object[] { "ID-", "ID-", null, "ID-" }, host.Column("A6", 4));
         }
 
         [Fact]

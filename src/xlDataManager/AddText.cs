@@ -351,10 +351,17 @@ namespace AddinExpress.AddIns.xlDataManager
 				    type |= XlSpecialCellsValue.xlNumbers;
 
 				// SpecialCells throws when no cell matches. The exception is logged and the range
-				// is left null, which ends the run further down.
+				// is left null; the run ends further down when both ranges are null.
 				try
 				{
 					rangeNonBlank = rangeNonBlanks.SpecialCells(XlCellType.xlCellTypeConstants, type);
+				}
+				catch (Exception x)
+				{
+					AddinManager.Logger.AddException("processDataThread()", x);
+				}
+				try
+				{
                     // Blank cells are collected separately, so they can be filled in a second pass
                     // when empty cells are not skipped.
                     if (!operation.SkipBlanks)
@@ -365,7 +372,7 @@ namespace AddinExpress.AddIns.xlDataManager
 					AddinManager.Logger.AddException("processDataThread()", x);
 				}
 
-				if (rangeNonBlank == null)
+				if (rangeNonBlank == null && rangeSourceCropedToNonBlank == null)
 				    return;
 
                 // With one selected cell, SpecialCells searches the whole used range. Both results
@@ -394,7 +401,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     }
                 }
 
-                if (rangeNonBlank == null)
+                if (rangeNonBlank == null && rangeSourceCropedToNonBlank == null)
                     return;
 
                 if (rangeNonBlank != null)

@@ -77,9 +77,10 @@ namespace AddinExpress.AddIns.xlDataManager
         /// Checks the range chosen in item, warns with title and icon and returns false at the first
         /// failed check. On success the source range is the visible part of the selection within the
         /// used range, and SourceCellsCount its cell count. The flags are passed by the tools that walk
-        /// the selection themselves; the checks are the same for them.
+        /// the selection themselves: with emptyCellsToo a selection of empty cells inside the used range
+        /// passes (Add Text fills them); the other checks are the same for them.
         /// </summary>
-        internal bool CheckConditionBeforeRun(SelectRangeControllerItem item, string title, Icon icon, bool includeHeaders, bool flag2, bool flag3)
+        internal bool CheckConditionBeforeRun(SelectRangeControllerItem item, string title, Icon icon, bool includeHeaders, bool emptyCellsToo, bool flag3)
         {
             releaseSource();
 
@@ -103,7 +104,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     return false;
                 }
 
-                if (adxRangeUtils.IsEmptyValuesRange(taskRange))
+                if (!emptyCellsToo && adxRangeUtils.IsEmptyValuesRange(taskRange))
                 {
                     AddinExpress.AddIns.Common.Messages.ShowWarning(icon, Templates.Localization.messages.WarningRangeContainsNOData, title);
                     return false;
@@ -114,6 +115,11 @@ namespace AddinExpress.AddIns.xlDataManager
                 usedRange = sheet.UsedRange;
                 prevRange = taskRange;
                 taskRange = this.excelApp.Intersect(taskRange, usedRange);
+                if (taskRange == null)
+                {
+                    AddinExpress.AddIns.Common.Messages.ShowWarning(icon, Templates.Localization.messages.WarningRangeContainsNOData, title);
+                    return false;
+                }
 
                 if (LaunchConditions.Check(icon, title, new LaunchConditions.lcKind[] {
                     LaunchConditions.lcKind.InsufficientPermissions
