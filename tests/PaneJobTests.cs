@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using AddinExpress.AddIns.AdxControls;
 using AddinExpress.AddIns.Templates;
@@ -114,11 +115,14 @@ namespace TextToolkit.Tests
         {
             TabPanel panel = open("ConvertText", "12-05/2020", "a-b", "plain", 7.0);
             check(panel, "radioCharSetToSymbol", true);
+            // Typed a character at a time: only the text that runs joins the dropdown.
+            AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Text = "-";
             AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Text = "-/";
             AddinHost.Field<ComboBox>(panel, "comboBoxToCharSet").Text = ".";
 
             Assert.Equal(new[] { "2 cells have been processed." }, click(panel, "buttonRun"));
             Assert.Equal(new object[] { "12.05.2020", "a.b", "plain", 7.0 }, host.Column("A1", 4));
+            Assert.Equal(new object[] { "-/" }, AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Items.Where(i => "-/".StartsWith((string)i)));
             Assert.IsType<ConvertTextPanel>(panel);
         }
 

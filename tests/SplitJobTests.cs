@@ -140,6 +140,12 @@ namespace TextToolkit.Tests
             Assert.Equal(new object[] { "x-y", "x", "y", null }, row(2, 4));
             Assert.Equal(new object[] { "plain", "plain", null, null }, row(3, 4));
 
+            // Fixed text and an escaped "*" make one fixed part.
+            host.Fill("A5", "ax*b");
+            AddinHost.Field<ComboBox>(panel, "comboBoxMask").Text = "*x~**";
+            Assert.Equal(new[] { "1 cell has been processed." }, AddinHost.Click(AddinHost.Field<Button>(panel, "buttonSplit")));
+            Assert.Equal(new object[] { "ax*b", "a", "b", null }, row(5, 4));
+
             // A change of the auto-backup settings brings back the split's own backup action.
             adxRegistry options = AddinHost.Field<DataManagerControl>(panel, "owner").RegOptions;
             AutoBackupActions split = options.SplitTextBackupAction, add = options.AddTextBackupAction;

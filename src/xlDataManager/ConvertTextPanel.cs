@@ -379,10 +379,7 @@ namespace AddinExpress.AddIns.xlDataManager {
         }
 
         private void onComboBoxCharSet_TextChanged(object sender, EventArgs e) {
-            // Adds the typed text to the dropdown as soon as it changes. Each distinct value typed
-            // is added once, because duplicates are checked with Contains.
-            if (!comboBoxCharSet.Items.Contains(comboBoxCharSet.Text))
-                comboBoxCharSet.Items.Add(comboBoxCharSet.Text);
+            // The text joins the dropdown when a run uses it, not at each typed character.
             SaveSettings(owner.RegOptions);
             UpdateControls(0);
         }

@@ -200,8 +200,8 @@ namespace AddinExpress.AddIns.xlDataManager
                 }
                 else if (sMask[i] == '~' && (i + 1 < curAddr) && (sMask[i + 1] == '*'))
                 {
+                    // The escaped '*' that follows joins the fixed text before it, if any.
                     fixedWindow = true;
-                    LastFixed = false;
                 }
                 else
                 {
