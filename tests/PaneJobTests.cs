@@ -116,6 +116,7 @@ namespace TextToolkit.Tests
             TabPanel panel = open("ConvertText", "12-05/2020", "a-b", "plain", 7.0);
             check(panel, "radioCharSetToSymbol", true);
             // Typed a character at a time: only the text that runs joins the dropdown.
+            AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Items.Clear();
             AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Text = "-";
             AddinHost.Field<ComboBox>(panel, "comboBoxCharSet").Text = "-/";
             AddinHost.Field<ComboBox>(panel, "comboBoxToCharSet").Text = ".";

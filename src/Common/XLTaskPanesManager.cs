@@ -68,7 +68,7 @@ namespace AddinExpress.AddIns.Common
             {
                 // Skipping an unchanged value avoids a registry write every time the panes are
                 // updated.
-                if (lastPosition == value)
+                if (lastPositionInitialized && lastPosition == value)
                     return;
                 lastPosition = value;
                 RegistryKey key = null;

@@ -791,6 +791,7 @@ namespace AddinExpress.AddIns.xlDataManager
             if (ribbonButtonChangeCaseLowerCase != null) ribbonButtonChangeCaseLowerCase.Enabled = enabled;
             if (ribbonButtonChangeCaseProperCase != null) ribbonButtonChangeCaseProperCase.Enabled = enabled;
             if (ribbonButtonChangeCaseSentenceCase != null) ribbonButtonChangeCaseSentenceCase.Enabled = enabled;
+            if (ribbonTrimSpaceCheckBackup != null) ribbonTrimSpaceCheckBackup.Enabled = enabled;
             if (ribbonCheckBackup != null) ribbonCheckBackup.Enabled = enabled;
         }
 

@@ -265,6 +265,7 @@ namespace AddinExpress.AddIns.xlDataManager
             labelConditional.Size = new System.Drawing.Size(303, 15);
             labelConditional.TabIndex = 166;
             labelConditional.Text = "All Conditional Formatting Rules will be removed";
+            labelConditional.Click += onLabelDescription_Clicked;
             // 
             // checkBoxConditional
             // 

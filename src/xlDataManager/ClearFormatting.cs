@@ -529,9 +529,10 @@ namespace AddinExpress.AddIns.xlDataManager {
                 this.checkBoxTextColor.Checked = !this.checkBoxTextColor.Checked;
             } else if (sender == labelBorders) {
                 this.checkBoxBorders.Checked = !this.checkBoxBorders.Checked;
+            } else if (sender == labelConditional) {
+                this.checkBoxConditional.Checked = !this.checkBoxConditional.Checked;
             }
-            // Labels toggle their checkbox, which already saves through CheckedChanged; the
-            // conditional label has no click handler here.
+            // Labels toggle their checkbox, which already saves through CheckedChanged.
             SaveSettings(owner.RegOptions);
             UpdateControls(0);
         }

@@ -453,6 +453,7 @@ namespace AddinExpress.AddIns.xlDataManager
                                 if (interior != null)
                                 {
                                     Criteria1 = interior.Color;
+                                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(interior);
                                 }
                             }
                             else
