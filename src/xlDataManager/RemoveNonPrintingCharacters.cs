@@ -14,7 +14,8 @@ namespace AddinExpress.AddIns.xlDataManager
 
         /// <summary>
         /// Keeps characters whose code is above 31, except 127, the unassigned control codes 129, 141,
-        /// 143, 144 and 157, and 8203. Tab, line feed and carriage return are all below 32, so they are removed too.
+        /// 143, 144 and 157, and 8203. Tab, line feed and carriage return are all below 32, so they
+        /// are removed too.
         /// </summary>
         private string exclude(string value)
         {
