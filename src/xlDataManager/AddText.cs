@@ -468,6 +468,8 @@ namespace AddinExpress.AddIns.xlDataManager
 
 		private void fillAreaRange(ProgressValueArgs e, Range range)
 		{
+			// A block that cannot be written takes its cells back out of the count.
+			int changedBefore = changedCellsCount;
 			try
             {
                 object value = CellValue.GetValue(range);
@@ -542,7 +544,11 @@ namespace AddinExpress.AddIns.xlDataManager
                         range.Value = value;
                 }
 			}
-			catch (Exception) { }
+			catch (Exception x)
+			{
+				changedCellsCount = changedBefore;
+				AddinManager.Logger.AddException("fillAreaRange()", x);
+			}
 		}
 		private void fillRange(ProgressValueArgs e, Areas rangeAreas, int areasCount)
 		{

@@ -201,7 +201,11 @@ namespace AddinExpress.AddIns.xlDataManager {
                     owner.ExcelApp.ScreenUpdating = false;
 
                     // If the backup is refused or fails, nothing is cleared.
-                    if (!owner.BackupWorksheetCall(ProcessAction.ClearFormatting, checkBoxBackup)) return;
+                    if (!owner.BackupWorksheetCall(ProcessAction.ClearFormatting, checkBoxBackup)) {
+                        dataManager.Release();
+                        dataManager.BackupSheetName = String.Empty;
+                        return;
+                    }
 
                     // The progress dialog is only requested when the source has more than 5000
                     // cells; smaller runs pass false.

@@ -281,7 +281,11 @@ namespace AddinExpress.AddIns.xlDataManager
                     // If the backup step declines or fails, the run stops before any cell is
                     // touched. The finally block still restores screen updating.
                     if (!owner.BackupWorksheetCall(ProcessAction.RemoveCharactersAndSubstrings, checkBoxBackup))
+                    {
+                        dataManager.Release();
+                        dataManager.BackupSheetName = string.Empty;
                         return;
+                    }
 
                     // The decimal separator of the current culture is set to match Excel's, either
                     // the custom Excel separator or the system one. Number-to-text conversions

@@ -241,7 +241,12 @@ namespace AddinExpress.AddIns.xlDataManager
 
                     // A false return stops processing before any cell is changed.
                     if (!owner.BackupWorksheetCall(ProcessAction.SplitText, checkBoxBackup))
+                    {
+                        dataManager.Release();
+                        XL.adxExcelUtils.ReleaseMemory();
+                        dataManager.BackupSheetName = string.Empty;
                         return;
+                    }
 
                     if (operation.Direction == SplitTextOperation.SplitDirection.Rows)
                     {
@@ -260,6 +265,11 @@ namespace AddinExpress.AddIns.xlDataManager
                                 }
                                 else
                                 {
+                                    // Nothing was changed, so the backup made for this run goes.
+                                    dataManager.TryDeleteBackup();
+                                    dataManager.Release();
+                                    XL.adxExcelUtils.ReleaseMemory();
+                                    dataManager.BackupSheetName = string.Empty;
                                     return;
                                 }
                             }
@@ -797,6 +807,10 @@ namespace AddinExpress.AddIns.xlDataManager
                                     ReleaseObject(ref range);
                                     ReleaseObject(ref oldRows);
                                 }
+                            }
+                            if (e.Cancel)
+                            {
+                                break;
                             }
                         }
                         finally

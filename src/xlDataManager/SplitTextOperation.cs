@@ -53,6 +53,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                                         rg.UnMerge();
                                     }
                                     else {
+                                        // Nothing was changed, so the backup made for this run goes.
+                                        dataManager.TryDeleteBackup();
                                         return;
                                     }
                                 }
@@ -488,8 +490,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                             if (value == null) {
                                 // GetValue returns a scalar or null for a single cell, and that
                                 // happens here when maxNewColumnCount is 1. An empty target then
-                                // takes the first part directly.
-                                var s = oneResultArea.Rows[0].Values[0];
+                                // takes the first part directly, or an empty text when there is none.
+                                var s = oneResultArea.Rows[0].Values.Count != 0 ? oneResultArea.Rows[0].Values[0] : string.Empty;
                                 // Parts beginning with "=" get a leading apostrophe so Excel
                                 // stores them as text rather than evaluating them as formulas.
                                 if (s.StartsWith("=")) {
@@ -664,8 +666,8 @@ namespace AddinExpress.AddIns.xlDataManager {
                                     // rows its parts fill.
                                     operation.changedCellsCount++;
                                     value = null;
-                                    // Cancelling stops the current area's row loop only. The outer
-                                    // loop still moves on to the next area.
+                                    // Cancelling stops the current area's row loop, and the outer
+                                    // loop stops after it.
                                     if (e.Cancel) {
                                         break;
                                     }
@@ -688,6 +690,9 @@ namespace AddinExpress.AddIns.xlDataManager {
                                     }
                                     resize1 = null;
                                 }
+                            }
+                            if (e.Cancel) {
+                                break;
                             }
                         }
                         finally {
