@@ -439,6 +439,8 @@ namespace AddinExpress.AddIns.xlDataManager
                         // operation is abandoned. The outer finally still restores ScreenUpdating.
                         if (!this.dataManager.BackupWorksheetCall(ProcessAction.ChangeCase, autoBackupAction, ref chBackupChecked))
                         {
+                            this.dataManager.Release();
+                            this.dataManager.BackupSheetName = string.Empty;
                             return;
                         }
                     }
@@ -507,8 +509,8 @@ namespace AddinExpress.AddIns.xlDataManager
                     DisplayModeParameters.Instance, true);
             }
             // Reached after both a run and a failed condition check, so the data manager's state
-            // and backup sheet name are reset for the next command. The early returns above skip
-            // this.
+            // and backup sheet name are reset for the next command. A declined backup resets them
+            // before its early return.
             this.dataManager.Release();
             this.dataManager.BackupSheetName = string.Empty;
         }
@@ -574,6 +576,8 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         if (!this.dataManager.BackupWorksheetCall(ProcessAction.TrimSpaces, autoBackupAction, ref chBackupChecked))
                         {
+                            this.dataManager.Release();
+                            this.dataManager.BackupSheetName = string.Empty;
                             return;
                         }
                     }
