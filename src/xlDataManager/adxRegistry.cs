@@ -95,7 +95,7 @@ namespace AddinExpress.AddIns.xlDataManager
 			// The fallback here is null, not an empty array. A user who has never filled this list
 			// gets null back, so callers must check for it before they enumerate or take the
 			// length. This holds for every string[] property in this class.
-			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAddTextItems", (string[])null);}
+			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAddTextItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbAddTextItems", value);}
 		}
 
@@ -114,7 +114,7 @@ namespace AddinExpress.AddIns.xlDataManager
 		}
 		public string[] cbBeforeTextItems
 		{
-			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbBeforeTextItems", (string[])null);}
+			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbBeforeTextItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbBeforeTextItems", value);}
 		}
 
@@ -125,7 +125,7 @@ namespace AddinExpress.AddIns.xlDataManager
 		}
 		public string[] cbAfterTextItems
 		{
-			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAfterTextItems", (string[])null);}
+			get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAfterTextItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbAfterTextItems", value);}
 		}
 
@@ -210,7 +210,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbCustomTextItems
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomTextItems", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomTextItems", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbCustomTextItems", value); }
         }
         public string cbEnterDelimiters
@@ -220,12 +220,12 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbEnterDelimitersItems
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbEnterDelimitersItems", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbEnterDelimitersItems", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbEnterDelimitersItems", value); }
         }
         public string[] edStrings
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "edStrings", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "edStrings", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "edStrings", value); }
         }
         public int splitDirectionMethod
@@ -280,7 +280,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbCustomCharactersItems
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomCharactersItems", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomCharactersItems", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbCustomCharactersItems", value); }
         }
         public string cbSubstringText
@@ -290,7 +290,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbSubstringTextItems
         {
-            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbSubstringTextItems", (string[])null);}
+            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbSubstringTextItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbSubstringTextItems", value);}
         }
         public string cbBeforeTextRemoveText
@@ -300,7 +300,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbBeforeTextRemoveItems
         {
-            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbBeforeTextRemoveItems", (string[])null);}
+            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbBeforeTextRemoveItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbBeforeTextRemoveItems", value);}
         }
         public string cbAfterTextRemoveText
@@ -310,7 +310,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbAfterTextRemoveItems
         {
-            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAfterTextRemoveItems", (string[])null);}
+            get {return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbAfterTextRemoveItems", null);}
 			set {adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbAfterTextRemoveItems", value);}
         }
         public int cbSets
@@ -446,7 +446,7 @@ namespace AddinExpress.AddIns.xlDataManager
         {
             // Stored under "cbCharSet2", which differs from the property name. The getter and
             // setter must keep using the same string.
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCharSet2", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCharSet2", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbCharSet2", value); }
         }
         public string cbToCharSetText
@@ -456,26 +456,26 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbChar1
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbChar1", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbChar1", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbChar1", value); }
         }
         public string[] cbChar2
         {
             // Stored under "cbChar22", not "cbChar2". Changing it to match the property name would
             // make previously saved items unreachable.
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbChar22", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbChar22", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbChar22", value); }
         }
         public string cbChar2Text
         {
             // Unlike the other text fields, this one falls back to null rather than string.Empty.
             // Code that calls string methods on it without a null check will throw on a first run.
-            get { return adxRegSettings.RegGetStringValue(AddinManager.OptionsKey, "cbChar2Text", (string)null); }
+            get { return adxRegSettings.RegGetStringValue(AddinManager.OptionsKey, "cbChar2Text", null); }
             set { adxRegSettings.RegSetStringValue(AddinManager.OptionsKey, "cbChar2Text", value); }
         }
         public string[] cbCustomCharacters
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomCharacters", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCustomCharacters", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbCustomCharacters", value); }
         }
         public string cbCase
@@ -485,7 +485,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
         public string[] cbCases
         {
-            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCases", (string[])null); }
+            get { return adxRegSettings.RegGetStringsValue(AddinManager.OptionsKey, "cbCases", null); }
             set { adxRegSettings.RegSetStringsValue(AddinManager.OptionsKey, "cbCases", value); }
         }
         public bool PanelVisible
