@@ -53,8 +53,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 if (dataManager == null)
                 {
-                    AddinManager manager = AddinManager.Getinstance();
-                    dataManager = manager.DataManager;
+                    dataManager = AddinManager.Getinstance().DataManager;
                 }
                 return dataManager;
             }
@@ -513,9 +512,9 @@ namespace AddinExpress.AddIns.xlDataManager
         /// Switches to the panel that matches the action. Several actions share one panel and
         /// differ only in what is set on it after the switch.
         /// </summary>
-        internal void SetActiveTab(ProcessAction buttonNum)
+        internal void SetActiveTab(ProcessAction action)
         {
-            switch (buttonNum)
+            switch (action)
             {
                 case ProcessAction.TrimSpaces:
                     this.ActiveTab = this.GetTrimSpaces();                    
@@ -588,7 +587,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 // OneColumn is set before the pane is validated and the range item is reset, so
                 // the reset range already follows the new tool's column rule.
-                this.selectRangeControllerItem.SelectOptions.OneColumn = this.expandOnlyFirstColumn(buttonNum);
+                this.selectRangeControllerItem.SelectOptions.OneColumn = this.expandOnlyFirstColumn(action);
                 this.owner.ValidatePane(true);
                 this.selectRangeControllerItem.Reset(null);
                 this.ResetTitle();
@@ -599,14 +598,14 @@ namespace AddinExpress.AddIns.xlDataManager
         /// <summary>
         /// Updates only the column rule, without switching panels or resetting the range.
         /// </summary>
-        internal void SetSelectOptions(ProcessAction buttonNum)
+        internal void SetSelectOptions(ProcessAction action)
         {
             if (this.selectRangeControllerItem == null)
             {
                 return;
             }
 
-            this.selectRangeControllerItem.SelectOptions.OneColumn = this.expandOnlyFirstColumn(buttonNum);
+            this.selectRangeControllerItem.SelectOptions.OneColumn = this.expandOnlyFirstColumn(action);
         }
 
         /// <summary>
