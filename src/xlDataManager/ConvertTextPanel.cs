@@ -223,7 +223,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                         // true only when more than 500 source cells are selected. For 500 cells it
                         // is false, and for 501 it is true.
                         Templates.ProgressForm.DialogExecuteThread(
-                            new Templates.ProgressMethod(onButtonRun_Click),
+                            new Templates.ProgressMethod(processDataThread),
                             dataManager.SourceCellsCount > 500,
                             null,
                             Localization.ui.ConvertTextTabName
@@ -279,10 +279,10 @@ namespace AddinExpress.AddIns.xlDataManager {
         }
 
         /// <summary>
-        /// Builds the operation list on the progress thread overload and hands it to DoRun. The
+        /// Builds the operation list on the progress thread and hands it to DoRun. The
         /// radio buttons make only one branch apply at a time.
         /// </summary>
-        private void onButtonRun_Click(Templates.ProgressValueArgs e) {
+        private void processDataThread(Templates.ProgressValueArgs e) {
             List<DataManagerOperation> convertList = new List<DataManagerOperation>();
             if (radioTextToNumber.Checked) {
                 // Uses the workbook application's decimal and group separators, so text such as
