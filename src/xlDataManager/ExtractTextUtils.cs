@@ -542,9 +542,9 @@ namespace AddinExpress.AddIns.xlDataManager
             try
             {
                 var culture = new System.Globalization.CultureInfo("en-US", false);
-                object[] paramss = { format };
+                object[] args = { format };
                 range.GetType().InvokeMember("NumberFormat",
-                    System.Reflection.BindingFlags.SetProperty, null, range, paramss, culture);
+                    System.Reflection.BindingFlags.SetProperty, null, range, args, culture);
             }
             catch (Exception e)
             {
