@@ -82,20 +82,20 @@ namespace AddinExpress.AddIns.xlDataManager {
             try {
                 SuspendLayout();
                 int indent = AddinExpress.AddIns.Common.DPIUtils.GetPanelControlsIndent(DPI);
-                int rgChangedSize = AddinExpress.AddIns.Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
+                int rightIndent = AddinExpress.AddIns.Common.DPIUtils.GetDefaultPanelRightIndent(DPI);
 
                 // The warning panel height follows its description label, which can wrap to more
                 // lines after localization or DPI changes.
                 panelWarning.Size = new Size(Width, labelWarningDescription.Bottom + indent);
 
-                this.labelNumberFormat.Size = new Size(owner.ContentWidth - labelNumberFormat.Location.X - rgChangedSize, labelNumberFormat.Height);
-                this.labelAligment.Size = new Size(owner.ContentWidth - labelAligment.Location.X - rgChangedSize, labelAligment.Height);
-                this.labelFont.Size = new Size(owner.ContentWidth - labelFont.Location.X - rgChangedSize, labelFont.Height);
-                this.labelBackgroundColor.Size = new Size(owner.ContentWidth - labelBackgroundColor.Location.X - rgChangedSize, labelBackgroundColor.Height);
-                this.labelTextColor.Size = new Size(owner.ContentWidth - labelTextColor.Location.X - rgChangedSize, labelTextColor.Height);
-                this.labelConditional.Size = new Size(owner.ContentWidth - labelConditional.Location.X - rgChangedSize, labelConditional.Height);
+                this.labelNumberFormat.Size = new Size(owner.ContentWidth - labelNumberFormat.Location.X - rightIndent, labelNumberFormat.Height);
+                this.labelAligment.Size = new Size(owner.ContentWidth - labelAligment.Location.X - rightIndent, labelAligment.Height);
+                this.labelFont.Size = new Size(owner.ContentWidth - labelFont.Location.X - rightIndent, labelFont.Height);
+                this.labelBackgroundColor.Size = new Size(owner.ContentWidth - labelBackgroundColor.Location.X - rightIndent, labelBackgroundColor.Height);
+                this.labelTextColor.Size = new Size(owner.ContentWidth - labelTextColor.Location.X - rightIndent, labelTextColor.Height);
+                this.labelConditional.Size = new Size(owner.ContentWidth - labelConditional.Location.X - rightIndent, labelConditional.Height);
 
-                this.labelBorders.Size = new Size(owner.ContentWidth - labelBorders.Location.X - rgChangedSize, labelBorders.Height);
+                this.labelBorders.Size = new Size(owner.ContentWidth - labelBorders.Location.X - rightIndent, labelBorders.Height);
 
                 // The first checkbox starts below the warning panel only while the panel is
                 // visible; every later row is placed from the bottom of the row above, so this
@@ -272,14 +272,14 @@ namespace AddinExpress.AddIns.xlDataManager {
                     Interior areaInterior = null;
                     Object formatConditions = null;
                     Borders areaBorders = null;
-                    Border borderEdgeDownSide = null;
-                    Border borderEdgeInsideDownSide = null;
-                    Border borderEdgeInsideCenterVerticalSide = null;
-                    Border borderEdgeInsideCenterHorisontalSide = null;
-                    Border borderEdgeRightSide = null;
-                    Border borderEdgeInsideRightSide = null;
-                    Border borderEdgeLeftSide = null;
-                    Border borderEdgeTopSide = null;
+                    Border borderDiagonalDown = null;
+                    Border borderDiagonalUp = null;
+                    Border borderEdgeLeft = null;
+                    Border borderEdgeTop = null;
+                    Border borderEdgeBottom = null;
+                    Border borderEdgeRight = null;
+                    Border borderInsideVertical = null;
+                    Border borderInsideHorizontal = null;
                     try {
                         area = clearCellsAreas[i];
                         if (area != null) {
@@ -364,33 +364,31 @@ namespace AddinExpress.AddIns.xlDataManager {
                             if (formattingOperation.Borders) {
                                 areaBorders = area.Borders;
 
-                                // The variable names do not match the border indexes they hold;
-                                // the index passed in is the one that decides which edge is
-                                // cleared. All eight edges, both diagonals and both inside lines
-                                // are set to no line.
-                                borderEdgeDownSide = areaBorders[XlBordersIndex.xlDiagonalDown];
-                                if (borderEdgeDownSide != null) borderEdgeDownSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                // All four edges, both diagonals and both inside lines are set
+                                // to no line.
+                                borderDiagonalDown = areaBorders[XlBordersIndex.xlDiagonalDown];
+                                if (borderDiagonalDown != null) borderDiagonalDown.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeInsideDownSide = areaBorders[XlBordersIndex.xlDiagonalUp];
-                                if (borderEdgeInsideDownSide != null) borderEdgeInsideDownSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderDiagonalUp = areaBorders[XlBordersIndex.xlDiagonalUp];
+                                if (borderDiagonalUp != null) borderDiagonalUp.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeInsideCenterVerticalSide = areaBorders[XlBordersIndex.xlEdgeLeft];
-                                if (borderEdgeInsideCenterVerticalSide != null) borderEdgeInsideCenterVerticalSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderEdgeLeft = areaBorders[XlBordersIndex.xlEdgeLeft];
+                                if (borderEdgeLeft != null) borderEdgeLeft.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeInsideCenterHorisontalSide = areaBorders[XlBordersIndex.xlEdgeTop];
-                                if (borderEdgeInsideCenterHorisontalSide != null) borderEdgeInsideCenterHorisontalSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderEdgeTop = areaBorders[XlBordersIndex.xlEdgeTop];
+                                if (borderEdgeTop != null) borderEdgeTop.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeRightSide = areaBorders[XlBordersIndex.xlEdgeBottom];
-                                if (borderEdgeRightSide != null) borderEdgeRightSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderEdgeBottom = areaBorders[XlBordersIndex.xlEdgeBottom];
+                                if (borderEdgeBottom != null) borderEdgeBottom.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeInsideRightSide = areaBorders[XlBordersIndex.xlEdgeRight];
-                                if (borderEdgeInsideRightSide != null) borderEdgeInsideRightSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderEdgeRight = areaBorders[XlBordersIndex.xlEdgeRight];
+                                if (borderEdgeRight != null) borderEdgeRight.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeLeftSide = areaBorders[XlBordersIndex.xlInsideVertical];
-                                if (borderEdgeLeftSide != null) borderEdgeLeftSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderInsideVertical = areaBorders[XlBordersIndex.xlInsideVertical];
+                                if (borderInsideVertical != null) borderInsideVertical.LineStyle = XlLineStyle.xlLineStyleNone;
 
-                                borderEdgeTopSide = areaBorders[XlBordersIndex.xlInsideHorizontal];
-                                if (borderEdgeTopSide != null) borderEdgeTopSide.LineStyle = XlLineStyle.xlLineStyleNone;
+                                borderInsideHorizontal = areaBorders[XlBordersIndex.xlInsideHorizontal];
+                                if (borderInsideHorizontal != null) borderInsideHorizontal.LineStyle = XlLineStyle.xlLineStyleNone;
                             }
                         }
                         // Every existing area counts all of its cells, whether or not any property
@@ -420,29 +418,29 @@ namespace AddinExpress.AddIns.xlDataManager {
                         if (areaBorders != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areaBorders);
                         areaBorders = null;
 
-                        if (borderEdgeDownSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeDownSide);
-                        borderEdgeDownSide = null;
+                        if (borderDiagonalDown != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderDiagonalDown);
+                        borderDiagonalDown = null;
 
-                        if (borderEdgeInsideDownSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideDownSide);
-                        borderEdgeInsideDownSide = null;
+                        if (borderDiagonalUp != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderDiagonalUp);
+                        borderDiagonalUp = null;
 
-                        if (borderEdgeInsideCenterVerticalSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideCenterVerticalSide);
-                        borderEdgeInsideCenterVerticalSide = null;
+                        if (borderEdgeLeft != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeLeft);
+                        borderEdgeLeft = null;
 
-                        if (borderEdgeInsideCenterHorisontalSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideCenterHorisontalSide);
-                        borderEdgeInsideCenterHorisontalSide = null;
+                        if (borderEdgeTop != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeTop);
+                        borderEdgeTop = null;
 
-                        if (borderEdgeRightSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeRightSide);
-                        borderEdgeRightSide = null;
+                        if (borderEdgeBottom != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeBottom);
+                        borderEdgeBottom = null;
 
-                        if (borderEdgeInsideRightSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeInsideRightSide);
-                        borderEdgeInsideRightSide = null;
+                        if (borderEdgeRight != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeRight);
+                        borderEdgeRight = null;
 
-                        if (borderEdgeLeftSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeLeftSide);
-                        borderEdgeLeftSide = null;
+                        if (borderInsideVertical != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderInsideVertical);
+                        borderInsideVertical = null;
 
-                        if (borderEdgeTopSide != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderEdgeTopSide);
-                        borderEdgeTopSide = null;
+                        if (borderInsideHorizontal != null) AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(borderInsideHorizontal);
+                        borderInsideHorizontal = null;
                     }
                     // Cancellation is checked only between areas, so an area that has started is
                     // always finished and counted before the loop stops.
