@@ -123,7 +123,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
                 // The backup box is raised by half its height from the standard last-control
                 // indent so it lines up with the action button placed beside it.
-                this.checkBoxBackup.Location = new Point(checkBoxBackup.Location.X, labelBorders.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - Convert.ToInt32(checkBoxBackup.Height / 2));
+                this.checkBoxBackup.Location = new Point(checkBoxBackup.Location.X, labelBorders.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - checkBoxBackup.Height / 2);
 
                 if (owner != null) {
                     owner.UpdateAutoScrollSize();
