@@ -109,7 +109,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 
 				// The checkbox is raised by half its own height from the last-control indent. For
 				// a height of 19, integer division gives 9.
-				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionCapitalizeEachCell.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - System.Convert.ToInt32(this.checkBoxBackup.Height / 2));
+				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionCapitalizeEachCell.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - this.checkBoxBackup.Height / 2);
 
 				// This runs after the layout changes so the owner's scroll area matches the new
 				// bottom of the panel.
