@@ -167,22 +167,21 @@ namespace AddinExpress.AddIns.Common
 				if (window == null || hostObj == null || adxExcelUtils.Application == null || adxExcelUtils.Application.excelApp == null || !adxExcelUtils.Application.excelApp.UserControl)
 					return;
 
-				object object1 = null;
+				object activeSheet = null;
 				try
 				{
-					object1 = (window as Microsoft.Office.Interop.Excel.Window).ActiveSheet;
-					if (object1 != null)
+					activeSheet = (window as Microsoft.Office.Interop.Excel.Window).ActiveSheet;
+					if (activeSheet != null)
 					{
-						var val = adxWorksheetUtils.IsWorksheet(object1);
-						SetEnableButtonsState(val);
+						SetEnableButtonsState(adxWorksheetUtils.IsWorksheet(activeSheet));
 					}
 				}
 				finally
 				{
-					if (object1 != null)
+					if (activeSheet != null)
 					{
-						adxUtils.ReleaseComObject(object1);
-						object1 = null;
+						adxUtils.ReleaseComObject(activeSheet);
+						activeSheet = null;
 					}
 				}
 			}
@@ -277,8 +276,7 @@ namespace AddinExpress.AddIns.Common
 			{
 				wbs = adxExcelUtils.Application.excelApp.Workbooks;
 				// Enabled at startup only if at least one workbook is open.
-				var val = (wbs.Count >= 1);
-				SetEnableButtonsState(val);
+				SetEnableButtonsState(wbs.Count >= 1);
 			}
 			finally
 			{
@@ -305,19 +303,18 @@ namespace AddinExpress.AddIns.Common
 				if (window == null || hostObj == null || adxExcelUtils.Application == null || adxExcelUtils.Application.excelApp == null || !adxExcelUtils.Application.excelApp.UserControl)
 					return;
 
-				object object1 = null;
+				object activeSheet = null;
 				try
 				{
-					object1 = (window as Microsoft.Office.Interop.Excel.Window).ActiveSheet;
-					var val = adxWorksheetUtils.IsWorksheet(object1);
-					SetEnableButtonsState(val);
+					activeSheet = (window as Microsoft.Office.Interop.Excel.Window).ActiveSheet;
+					SetEnableButtonsState(adxWorksheetUtils.IsWorksheet(activeSheet));
 				}
 				finally
 				{
-					if (object1 != null)
+					if (activeSheet != null)
 					{
-						adxUtils.ReleaseComObject(object1);
-						object1 = null;
+						adxUtils.ReleaseComObject(activeSheet);
+						activeSheet = null;
 					}
 
 				}
@@ -372,8 +369,7 @@ namespace AddinExpress.AddIns.Common
 				if (hostObj == null || adxExcelUtils.Application == null || adxExcelUtils.Application.excelApp == null || !adxExcelUtils.Application.excelApp.UserControl)
 					return;
 
-				var val = adxWorksheetUtils.IsWorksheet(hostObj);
-				SetEnableButtonsState(val);
+				SetEnableButtonsState(adxWorksheetUtils.IsWorksheet(hostObj));
 			}
 			catch (Exception e)
 			{
@@ -389,17 +385,16 @@ namespace AddinExpress.AddIns.Common
 					return;
 				// hostObj is the sheet being left, so the active sheet decides. With no active
 				// sheet, buttons are enabled.
-				object output1 = adxExcelUtils.Application.excelApp.ActiveSheet;
-				if (output1 != null)
+				object activeSheet = adxExcelUtils.Application.excelApp.ActiveSheet;
+				if (activeSheet != null)
 				{
 					try
 					{
-						var val = adxWorksheetUtils.IsWorksheet(output1);
-						SetEnableButtonsState(val);
+						SetEnableButtonsState(adxWorksheetUtils.IsWorksheet(activeSheet));
 					}
 					finally
 					{
-						adxUtils.ReleaseComObject(output1);
+						adxUtils.ReleaseComObject(activeSheet);
 					}
 
 				}
