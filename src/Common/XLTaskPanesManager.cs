@@ -221,7 +221,7 @@ namespace AddinExpress.AddIns.Common
             {
                 instance = new XlTaskPanesManager();
             }
-            return (XlTaskPanesManager)instance;
+            return instance;
         }
 
         /// <summary>
@@ -507,12 +507,12 @@ namespace AddinExpress.AddIns.Common
                 size = DPIUtils.GetDefaultPanelWidth(taskPane.DPI);
             }
 
-            int ts = GetTaskPaneUserSize(taskPane);
-            if (ts >= size)
+            int currentWidth = GetTaskPaneUserSize(taskPane);
+            if (currentWidth >= size)
             {
                 // If the size argument is above the maximum while the current width lies between
                 // maximum and size, size is applied unchanged.
-                if (ts > DPIUtils.GetMaxPanelWidth(taskPane.DPI))
+                if (currentWidth > DPIUtils.GetMaxPanelWidth(taskPane.DPI))
                 {
                     size = DPIUtils.GetMaxPanelWidth(taskPane.DPI);
                 }
