@@ -9,10 +9,8 @@ namespace AddinExpress.AddIns.Common
     {
         public static string GetAddinDirectory()
         {
-            string val = string.Empty;
             UriBuilder uriBuilder = new UriBuilder(Assembly.GetExecutingAssembly().CodeBase);
-            val = Path.GetDirectoryName(Uri.UnescapeDataString(uriBuilder.Path.Replace("/", "\\") + uriBuilder.Fragment.Replace("/", "\\")));
-            return val;
+            return Path.GetDirectoryName(Uri.UnescapeDataString(uriBuilder.Path.Replace("/", "\\") + uriBuilder.Fragment.Replace("/", "\\")));
         }
     }
 }
