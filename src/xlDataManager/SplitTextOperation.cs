@@ -31,11 +31,11 @@ namespace AddinExpress.AddIns.xlDataManager {
             try {
                 owner.selectRangeController.Enabled = false;
                 if (dataManager.CheckConditionBeforeRun(owner.selectRangeControllerItem, panel.TabName, panel.TabIcon, true, true, true)) {
-                    bool s = true;
+                    bool screenUpdating = true;
                     try {
                         // The user's ScreenUpdating setting is saved so the finally block can
                         // restore it even after an early return or an exception.
-                        s = owner.ExcelApp.ScreenUpdating;
+                        screenUpdating = owner.ExcelApp.ScreenUpdating;
                         owner.ExcelApp.ScreenUpdating = false;
                         // Declining or failing the backup aborts the whole operation before any
                         // sheet change.
@@ -82,17 +82,17 @@ namespace AddinExpress.AddIns.xlDataManager {
                         global::AddIns.Templates.Statistic.Statistic.Increase(global::AddIns.Templates.Statistic.Addin.xlDataManager, global::AddIns.Templates.Statistic.IncreaseType.Launch);
                     }
                     finally {
-                        owner.ExcelApp.ScreenUpdating = s;
+                        owner.ExcelApp.ScreenUpdating = screenUpdating;
                     }
                     // Any warning collected by dataManager is appended after a blank line to the
                     // final message.
-                    var b = (dataManager.Warning != string.Empty ? "\n\n" + dataManager.Warning : string.Empty);
+                    var warningSuffix = (dataManager.Warning != string.Empty ? "\n\n" + dataManager.Warning : string.Empty);
                     if (operation.changedCellsCount > 0) {
-                        AddinExpress.AddIns.Common.Messages.ShowInformation(panel.TabIcon, string.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat, operation.changedCellsCount, (operation.changedCellsCount == 1 ? "" : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS), (operation.changedCellsCount == 1 ? AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHas : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave)) + b, panel.TabName);
+                        AddinExpress.AddIns.Common.Messages.ShowInformation(panel.TabIcon, string.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat, operation.changedCellsCount, (operation.changedCellsCount == 1 ? "" : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS), (operation.changedCellsCount == 1 ? AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHas : AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave)) + warningSuffix, panel.TabName);
                     }
                     else {
                         // The literal "No" takes the place of the count, with plural word forms.
-                        AddinExpress.AddIns.Common.Messages.ShowInformation(panel.TabIcon, string.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat, "No", AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS, AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave) + b, panel.TabName);
+                        AddinExpress.AddIns.Common.Messages.ShowInformation(panel.TabIcon, string.Format(AddinExpress.AddIns.xlDataManager.Localization.messages.CellsWereProcessedFormat, "No", AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessS, AddinExpress.AddIns.xlDataManager.Localization.messages.ProcessedHave) + warningSuffix, panel.TabName);
                     }
                     new AddinExpress.AddIns.Common.AdxThreadInfoCheck(true).Execute(AddinExpress.AddIns.xlDataManager.Consts.GetThreadInfoProperties(), AddinExpress.AddIns.Common.AdxThreadInfoCheck.DialogueMode.WarningAndError, AddinExpress.AddIns.Common.DisplayModeParameters.Instance, true);
                 }
@@ -171,19 +171,19 @@ namespace AddinExpress.AddIns.xlDataManager {
                 // inserts further right. After the loop, count blank columns follow the source
                 // column.
                 for (var i = 0; i < count; i++) {
-                    Microsoft.Office.Interop.Excel.Range s = null;
+                    Microsoft.Office.Interop.Excel.Range inserted = null;
                     try {
-                        s = entire.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftToRight, Microsoft.Office.Interop.Excel.XlInsertFormatOrigin.xlFormatFromLeftOrAbove) as Microsoft.Office.Interop.Excel.Range;
+                        inserted = entire.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftToRight, Microsoft.Office.Interop.Excel.XlInsertFormatOrigin.xlFormatFromLeftOrAbove) as Microsoft.Office.Interop.Excel.Range;
                     }
                     catch (System.Runtime.InteropServices.COMException) {
                         operation.lastError = AddinExpress.AddIns.xlDataManager.Localization.messages.msgWarningCannotAddNewColumns;
                         return;
                     }
                     finally {
-                        if (s != null) {
-                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(s);
+                        if (inserted != null) {
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(inserted);
                         }
-                        s = null;
+                        inserted = null;
                     }
                 }
             }
@@ -237,7 +237,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                 return;
             }
 
-            Microsoft.Office.Interop.Excel.Range satellite = null;
+            Microsoft.Office.Interop.Excel.Range widenedRow = null;
             Microsoft.Office.Interop.Excel.Range offset = null;
             Microsoft.Office.Interop.Excel.Range entire = null;
             Microsoft.Office.Interop.Excel.ListObject oLstObj = null;
@@ -246,7 +246,7 @@ namespace AddinExpress.AddIns.xlDataManager {
             try {
                 // The row is widened to two columns so that the row taken below it spans the
                 // source column and the inserted result column.
-                satellite = range.get_Resize(System.Type.Missing, 2);
+                widenedRow = range.get_Resize(System.Type.Missing, 2);
 
                 if (AddinExpress.AddIns.XL.adxRangeUtils.HasListObject(range)) {
                     oLstObj = AddinExpress.AddIns.XL.adxRangeUtils.GetListObject(range) as Microsoft.Office.Interop.Excel.ListObject;
@@ -283,32 +283,32 @@ namespace AddinExpress.AddIns.xlDataManager {
                     return;
                 }
 
-                offset = satellite.get_Offset(1, 0);
+                offset = widenedRow.get_Offset(1, 0);
                 entire = offset.EntireRow;
 
                 AddinExpress.AddIns.XL.adxExcelUtils.Application.CutCopyMode = false;
                 for (var i = 0; i < count - 1; i++) {
-                    Microsoft.Office.Interop.Excel.Range s = null;
+                    Microsoft.Office.Interop.Excel.Range inserted = null;
                     try {
-                        s = entire.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Microsoft.Office.Interop.Excel.XlInsertFormatOrigin.xlFormatFromLeftOrAbove) as Microsoft.Office.Interop.Excel.Range;
+                        inserted = entire.Insert(Microsoft.Office.Interop.Excel.XlInsertShiftDirection.xlShiftDown, Microsoft.Office.Interop.Excel.XlInsertFormatOrigin.xlFormatFromLeftOrAbove) as Microsoft.Office.Interop.Excel.Range;
                     }
                     catch (System.Runtime.InteropServices.COMException) {
                         operation.lastError = AddinExpress.AddIns.xlDataManager.Localization.messages.msgWarningCannotAddNewColumns;
                         return;
                     }
                     finally {
-                        if (s != null) {
-                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(s);
+                        if (inserted != null) {
+                            AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(inserted);
                         }
-                        s = null;
+                        inserted = null;
                     }
                 }
             }
             finally {
-                if (satellite != null) {
-                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(satellite);
+                if (widenedRow != null) {
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(widenedRow);
                 }
-                satellite = null;
+                widenedRow = null;
                 if (offset != null) {
                     AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(offset);
                 }
@@ -411,18 +411,18 @@ namespace AddinExpress.AddIns.xlDataManager {
                             var rows = arrayVal.GetLength(0);
                             for (var row = 1; row <= rows; row++) {
                                 var oneResult = new SplitAreaRowResult();
-                                var ob = arrayVal[row, 1];
-                                var strs = splitValue(ob, operation);
+                                var cellValue = arrayVal[row, 1];
+                                var parts = splitValue(cellValue, operation);
                                 // A value that yields one part can still differ from the source
                                 // text. For example, "a;" split on ";" with empty entries removed
                                 // gives just "a". When no value splits further, this flag then
                                 // takes the column branch below, so the trimmed text is written back.
-                                if(strs.Count == 1 && !isOnlyDelimiterChanged) {
-                                    isOnlyDelimiterChanged = strs[0] != ob.ToString();
+                                if(parts.Count == 1 && !isOnlyDelimiterChanged) {
+                                    isOnlyDelimiterChanged = parts[0] != cellValue.ToString();
                                 }
-                                oneResult.AddValues(strs);
+                                oneResult.AddValues(parts);
                                 splitAreaResult.AddRow(oneResult);
-                                var count = strs.Count;
+                                var count = parts.Count;
                                 if (count > maxNewColumnCount) {
                                     maxNewColumnCount = count;
                                 }
@@ -430,13 +430,13 @@ namespace AddinExpress.AddIns.xlDataManager {
                         }
                         else {
                             var oneResult = new SplitAreaRowResult();
-                            var strs = splitValue(value, operation);
-                            if (strs.Count == 1 && !isOnlyDelimiterChanged) {
-                                isOnlyDelimiterChanged = strs[0] != value.ToString();
+                            var parts = splitValue(value, operation);
+                            if (parts.Count == 1 && !isOnlyDelimiterChanged) {
+                                isOnlyDelimiterChanged = parts[0] != value.ToString();
                             }
-                            oneResult.AddValues(strs);
+                            oneResult.AddValues(parts);
                             splitAreaResult.AddRow(oneResult);
-                            var count = strs.Count;
+                            var count = parts.Count;
                             if (count > maxNewColumnCount) {
                                 maxNewColumnCount = count;
                             }
@@ -593,7 +593,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                             while (row <= rowsCount) {
                                 Microsoft.Office.Interop.Excel.Range curRow = null;
                                 Microsoft.Office.Interop.Excel.Range offset = null;
-                                Microsoft.Office.Interop.Excel.Range resize1 = null;
+                                Microsoft.Office.Interop.Excel.Range previousRows = null;
                                 Microsoft.Office.Interop.Excel.Range resize = null;
                                 try {
                                     var srcResult = oneResultArea.Rows[row - 1];
@@ -621,13 +621,13 @@ namespace AddinExpress.AddIns.xlDataManager {
                                     srcRow = srcRow + curResultCount;
                                     row = row + 1;
 
-                                    // The old Rows reference is kept in resize1 so the finally
+                                    // The old Rows reference is kept in previousRows so the finally
                                     // block can release it after copiedRows is replaced.
-                                    resize1 = copiedRows;
+                                    previousRows = copiedRows;
                                     // copiedRows is re-taken at rowsCount rows from its first
                                     // cell, so later srcRow lookups index a fresh reference after
                                     // the inserts.
-                                    copiedRows = resize1.get_Resize(rowsCount, System.Type.Missing);
+                                    copiedRows = previousRows.get_Resize(rowsCount, System.Type.Missing);
                                     // The target is the cell right of the source and the cells
                                     // below it, one per part.
                                     resize = offset.get_Resize(curResultCount, System.Type.Missing);
@@ -685,10 +685,10 @@ namespace AddinExpress.AddIns.xlDataManager {
                                         AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(resize);
                                     }
                                     resize = null;
-                                    if (resize1 != null) {
-                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(resize1);
+                                    if (previousRows != null) {
+                                        AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(previousRows);
                                     }
-                                    resize1 = null;
+                                    previousRows = null;
                                 }
                             }
                             if (e.Cancel) {
