@@ -299,17 +299,17 @@ namespace AddinExpress.AddIns.xlDataManager
                 {
                     owner.ExcelApp.ScreenUpdating = screenUpdating;
                 }
-                string add = dataManager.Warning != string.Empty ? "\n\n" + dataManager.Warning : string.Empty;
+                string warningSuffix = dataManager.Warning != string.Empty ? "\n\n" + dataManager.Warning : string.Empty;
                 if (changedCellsCount > 0)
                 {
                     Messages.ShowInformation(AddinImages.split_cells_all_16_112, 
-                        string.Format(Localization.messages.CellsWereProcessedFormat, changedCellsCount, (changedCellsCount == 1) ? "" : Localization.messages.ProcessS, (changedCellsCount == 1) ? Localization.messages.ProcessedHas : Localization.messages.ProcessedHave) + add, 
+                        string.Format(Localization.messages.CellsWereProcessedFormat, changedCellsCount, (changedCellsCount == 1) ? "" : Localization.messages.ProcessS, (changedCellsCount == 1) ? Localization.messages.ProcessedHas : Localization.messages.ProcessedHave) + warningSuffix, 
                         Localization.ui.SplitTextTabName);
                 }
                 else
                 {
                     Messages.ShowInformation(AddinImages.split_cells_all_16_112, 
-                        string.Format(Localization.messages.CellsWereProcessedFormat,"No", Localization.messages.ProcessS, Localization.messages.ProcessedHave) + add, 
+                        string.Format(Localization.messages.CellsWereProcessedFormat,"No", Localization.messages.ProcessS, Localization.messages.ProcessedHave) + warningSuffix, 
                         Localization.ui.SplitTextTabName);
                 }
                 new AdxThreadInfoCheck(true).Execute(Consts.GetThreadInfoProperties(), AdxThreadInfoCheck.DialogueMode.OnlyMessage, DisplayModeParameters.Instance, true);
@@ -729,7 +729,7 @@ namespace AddinExpress.AddIns.xlDataManager
                             // the area.
                             while (resultRow <= rowLength)
                             {
-                                Excel.Range targetColumn = null;
+                                Excel.Range sourceCell = null;
                                 Excel.Range offset = null;
                                 Excel.Range range = null;
                                 Excel.Range oldRows = null;
@@ -745,11 +745,11 @@ namespace AddinExpress.AddIns.xlDataManager
                                         continue;
                                     }
 
-                                    targetColumn = areaRows[targetRow, Type.Missing] as Excel.Range;
-                                    offset = targetColumn.get_Offset(0, 1);
+                                    sourceCell = areaRows[targetRow, Type.Missing] as Excel.Range;
+                                    offset = sourceCell.get_Offset(0, 1);
                                     // insertRows adds valuesCount - 1 rows below, so each value
                                     // occupies exactly valuesCount rows.
-                                    insertRows(targetColumn, valuesCount);
+                                    insertRows(sourceCell, valuesCount);
                                     if (!string.IsNullOrEmpty(lastError))
                                         return;
                                     targetRow += valuesCount;
@@ -778,17 +778,17 @@ namespace AddinExpress.AddIns.xlDataManager
                                         object[,] values = newValue as object[,];
                                         // The target is a single column, so dimension 0 of the
                                         // array is the part index.
-                                        int columnLength = values.GetLength(0);
-                                        for (int column = 1; column <= columnLength; column++)
+                                        int partCount = values.GetLength(0);
+                                        for (int partIndex = 1; partIndex <= partCount; partIndex++)
                                         {
                                             string value = string.Empty;
-                                            if (column <= rowResult.Values.Count)
+                                            if (partIndex <= rowResult.Values.Count)
                                             {
-                                                value = rowResult.Values[column - 1];
+                                                value = rowResult.Values[partIndex - 1];
                                             }
                                             if (value.StartsWith("="))
                                                 value = "'" + value;
-                                            values[column, 1] = value;
+                                            values[partIndex, 1] = value;
                                         }
                                     }
                                     range.set_Value(Type.Missing, newValue);
@@ -802,7 +802,7 @@ namespace AddinExpress.AddIns.xlDataManager
                                 }
                                 finally
                                 {
-                                    ReleaseObject(ref targetColumn);
+                                    ReleaseObject(ref sourceCell);
                                     ReleaseObject(ref offset);
                                     ReleaseObject(ref range);
                                     ReleaseObject(ref oldRows);
