@@ -176,36 +176,36 @@ namespace AddinExpress.AddIns.xlDataManager
 
         private SplitTextOperation getOperation()
         {
-            SplitTextOperation sto = new SplitTextOperation(owner.selectRangeControllerItem, this);
-            sto.Method = SplitTextOperation.SplitMethod.ByMask;
+            SplitTextOperation operation = new SplitTextOperation(owner.selectRangeControllerItem, this);
+            operation.Method = SplitTextOperation.SplitMethod.ByMask;
 
             List<string> mask = new List<string>();
             // Normalizing first writes the padded mask back into the combo box, so the user sees
             // the mask that is actually used.
             validateMask();
             string sMask = this.comboBoxMask.Text;
-            int curAddr = sMask.Length;
+            int maskLength = sMask.Length;
 
             bool LastFixed = true;
-            bool fixedWindow = false;
+            bool escapeNext = false;
             // Parses the mask into a list that alternates wildcard slots and fixed text. Each '*'
             // adds an empty entry, and consecutive fixed characters are merged into one entry. For
             // example, "*, *" gives ["", ", ", ""].
-            for (int i = 0; i < curAddr; i++)
+            for (int i = 0; i < maskLength; i++)
             {
-                if (sMask[i] == '*' && !fixedWindow)
+                if (sMask[i] == '*' && !escapeNext)
                 {
                     mask.Add(string.Empty);
                     LastFixed = false;
                 }
-                else if (sMask[i] == '~' && (i + 1 < curAddr) && (sMask[i + 1] == '*'))
+                else if (sMask[i] == '~' && (i + 1 < maskLength) && (sMask[i + 1] == '*'))
                 {
                     // The escaped '*' that follows joins the fixed text before it, if any.
-                    fixedWindow = true;
+                    escapeNext = true;
                 }
                 else
                 {
-                    fixedWindow = false;
+                    escapeNext = false;
                     // Appends to the previous entry only when it was fixed text, so "ab" becomes
                     // one entry and not two.
                     if (LastFixed)
@@ -224,10 +224,10 @@ namespace AddinExpress.AddIns.xlDataManager
                 }
             }
 
-            sto.Mask = mask;
+            operation.Mask = mask;
 
-            sto.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.Columns : SplitTextOperation.SplitDirection.Rows;
-            return sto;
+            operation.Direction = this.radioColumns.Checked ? SplitTextOperation.SplitDirection.Columns : SplitTextOperation.SplitDirection.Rows;
+            return operation;
         }
 
         internal override void SaveSettings(adxRegistry regOptions)
