@@ -326,8 +326,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 Common.AddValueToComboboxItems(comboBoxCustomText, comboBoxCustomText.Text);
             }
 
-            var operation = getOperation();
-            SplitTextOperation.processData(operation, this, owner, dataManager, checkBoxBackup);
+            SplitTextOperation.processData(getOperation(), this, owner, dataManager, checkBoxBackup);
         }
 
         /// <summary>
