@@ -91,29 +91,29 @@ namespace AddinExpress.AddIns.xlDataManager
           }
           break;
         case RemoveMethod.First:
-          string fCount = adxExcelUtils.Application.ConvertToString(value);
+          string textForFirst = adxExcelUtils.Application.ConvertToString(value);
           // A Count at or above the length empties the cell, so Substring never gets an index past
           // the end.
-          if (fCount.Length <= Count)
+          if (textForFirst.Length <= Count)
           {
             value = string.Empty;
           }
           else
           {
             // With "abcdef" and Count 2 this gives "cdef".
-            value = fCount.Substring(Count);
+            value = textForFirst.Substring(Count);
           }
           break;
         case RemoveMethod.Last:
-          string lCount = adxExcelUtils.Application.ConvertToString(value);
-          if (lCount.Length <= Count)
+          string textForLast = adxExcelUtils.Application.ConvertToString(value);
+          if (textForLast.Length <= Count)
           {
             value = string.Empty;
           }
           else
           {
             // With "abcdef" and Count 2 this gives "abcd".
-            value = lCount.Substring(0, lCount.Length - Count);
+            value = textForLast.Substring(0, textForLast.Length - Count);
           }
           break;
         case RemoveMethod.BeforeText:
@@ -123,12 +123,12 @@ namespace AddinExpress.AddIns.xlDataManager
           }
           else
           {
-            int index1 = adxExcelUtils.Application.ConvertToString(value).IndexOf(Text);
+            int textIndex = adxExcelUtils.Application.ConvertToString(value).IndexOf(Text);
             // The test is "> 0" because a marker at index 0 has nothing before it; a missing
             // marker (-1) leaves the value unchanged.
-            if (index1 > 0)
+            if (textIndex > 0)
             {
-              value = adxExcelUtils.Application.ConvertToString(value).Substring(index1);
+              value = adxExcelUtils.Application.ConvertToString(value).Substring(textIndex);
             }
           }
           break;
@@ -139,11 +139,11 @@ namespace AddinExpress.AddIns.xlDataManager
           }
           else
           {
-            int index2 = adxExcelUtils.Application.ConvertToString(value).IndexOf(Text);
-            if (index2 >= 0)
+            int textIndex = adxExcelUtils.Application.ConvertToString(value).IndexOf(Text);
+            if (textIndex >= 0)
             {
               // The marker itself is kept. With "key=val" and Text "=" this gives "key=".
-              value = adxExcelUtils.Application.ConvertToString(value).Substring(0, index2 + Text.Length);
+              value = adxExcelUtils.Application.ConvertToString(value).Substring(0, textIndex + Text.Length);
             }
           }
           break;
@@ -254,21 +254,21 @@ namespace AddinExpress.AddIns.xlDataManager
     /// </summary>
     public void processDataThread(ProgressValueArgs e)
     {
-      RemoveCharactersOperation obj = e.DataObj as RemoveCharactersOperation;
+      RemoveCharactersOperation operation = e.DataObj as RemoveCharactersOperation;
       Microsoft.Office.Interop.Excel.Range r = null;
       Microsoft.Office.Interop.Excel.Range cells = null, visibleCells = null;
       Microsoft.Office.Interop.Excel.Areas areas = null;
 
-      obj.ChangedCellsCount = 0;
+      operation.ChangedCellsCount = 0;
       try
       {
         Microsoft.Office.Interop.Excel.Workbook workbook = null;
         try
         {
-          workbook = obj.owner.selectRangeControllerItem.SelectedRange.GetWorkbook();
+          workbook = operation.owner.selectRangeControllerItem.SelectedRange.GetWorkbook();
           // The date system must be read before any value is processed, because ExcelMinDate
           // depends on it.
-          obj.Is1904DateSystem = workbook.Date1904;
+          operation.Is1904DateSystem = workbook.Date1904;
         }
         finally
         {
@@ -278,7 +278,7 @@ namespace AddinExpress.AddIns.xlDataManager
         }
 
         e.Text = AddinExpress.AddIns.xlDataManager.Localization.messages.CellProcessing;
-        r = obj.owner.selectRangeControllerItem.SelectedRange.GetRange();
+        r = operation.owner.selectRangeControllerItem.SelectedRange.GetRange();
 
         if (r == null)
           return;
@@ -323,14 +323,14 @@ namespace AddinExpress.AddIns.xlDataManager
           {
             curRange = areas[areaNum];
 
-            object value2 = CellValue.GetValue(curRange);
+            object areaValue = CellValue.GetValue(curRange);
 
-            if (value2 != null)
+            if (areaValue != null)
             {
               // A multi-cell area comes back as a 1-based two-dimensional array.
-              if (value2 is object[,])
+              if (areaValue is object[,])
               {
-                object[,] vals = (object[,])value2;
+                object[,] vals = (object[,])areaValue;
                 int lenRows = vals.GetLength(0);
                 int lenCols = vals.GetLength(1);
 
@@ -339,13 +339,13 @@ namespace AddinExpress.AddIns.xlDataManager
                   for (int k = 1; k <= lenCols; k++)
                   {
                     object cellValue = vals[j, k];
-                    object newValue = obj.processValue(cellValue);
+                    object newValue = operation.processValue(cellValue);
 
                     // Results that start with "=" get a leading apostrophe, so writing them back
                     // stores text instead of creating a formula.
                     if (newValue != null && !newValue.Equals(cellValue))
                     {
-                      obj.ChangedCellsCount++;
+                      operation.ChangedCellsCount++;
                       if (newValue.ToString().StartsWith("="))
                         newValue = "'" + newValue;
                       vals[j, k] = newValue;
@@ -366,27 +366,27 @@ namespace AddinExpress.AddIns.xlDataManager
                 if (frm != null && frm.ToString().StartsWith("="))
                   continue;
 
-                object newVal = obj.processValue(value2);
-                if (newVal != null && !newVal.Equals(value2))
+                object newVal = operation.processValue(areaValue);
+                if (newVal != null && !newVal.Equals(areaValue))
                 {
-                  obj.ChangedCellsCount++;
+                  operation.ChangedCellsCount++;
                   if (newVal.ToString().StartsWith("="))
                     newVal = "'" + newVal;
-                  value2 = newVal;
+                  areaValue = newVal;
                 }
               }
             }
 
             // ChangedCellsCount is the running total for the whole run. Once any cell has changed,
             // every later area is written back as well.
-            if (obj.ChangedCellsCount > 0)
+            if (operation.ChangedCellsCount > 0)
             {
               // In a styled table, writing values can disturb formatting, so the formats are
               // copied first and pasted back afterwards.
               if (adxRangeUtils.HasTableStyle(curRange))
               {
                 curRange.Copy(Type.Missing);
-                curRange.Value = value2;
+                curRange.Value = areaValue;
                 curRange.PasteSpecial(Microsoft.Office.Interop.Excel.XlPasteType.xlPasteFormats,
                   Microsoft.Office.Interop.Excel.XlPasteSpecialOperation.xlPasteSpecialOperationNone,
                   Type.Missing, Type.Missing);
@@ -394,7 +394,7 @@ namespace AddinExpress.AddIns.xlDataManager
               }
               else
               {
-                curRange.Value = value2;
+                curRange.Value = areaValue;
               }
             }
           }
