@@ -54,7 +54,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 int chI = ch;
                 // Drops control codes 0-31, DEL and a fixed list of individual code points; all
                 // other characters are kept.
-                if (chI <= asciiNonPrint || chI == charDEL || chI ==charAYa || chI==charAYe || chI==charAY|| chI==charAYu || chI==charAYenn || chI==charZWNJ)
+                if (chI <= asciiNonPrint || chI == charDEL || chI ==charAYa || chI==charAYe || chI==charAY|| chI==charAYu || chI==charAYenn || chI==charZWSP)
                   continue;
                 newValue.Append(ch);
                 break;
@@ -196,7 +196,7 @@ namespace AddinExpress.AddIns.xlDataManager
     private const int charAY = 143;
     private const int charAYu = 144;
     private const int charAYenn = 157;
-    private const int charZWNJ = 8203;
+    private const int charZWSP = 8203;
 
     #endregion
     #region Properties
