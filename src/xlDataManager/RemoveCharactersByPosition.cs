@@ -188,7 +188,7 @@ namespace AddinExpress.AddIns.xlDataManager
         /// </summary>
         private void processData()
         {
-            RemoveCharactersOperation opreration = null;
+            RemoveCharactersOperation operation = null;
             // Without a data manager nothing can run, and only a warning is shown.
             if (dataManager == null)
             {
@@ -241,14 +241,14 @@ namespace AddinExpress.AddIns.xlDataManager
                             CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator = XL.adxExcelUtils.Application.SystemStartupCulture.NumberFormat.NumberDecimalSeparator;
                         }
 
-                        opreration = getOperation();
+                        operation = getOperation();
                         // The progress dialog is requested only when more than 500 source cells
                         // are selected; smaller runs go without it.
-                        ProgressForm.DialogExecuteThread(opreration.processDataThread, dataManager.SourceCellsCount > 500, opreration, Localization.ui.RemoveCharactersTabName);
+                        ProgressForm.DialogExecuteThread(operation.processDataThread, dataManager.SourceCellsCount > 500, operation, Localization.ui.RemoveCharactersTabName);
 
                         // A backup made for a run that changed no cells has no use, so it is
                         // removed.
-                        if (opreration.ChangedCellsCount == 0)
+                        if (operation.ChangedCellsCount == 0)
                         {
                             // no changes. Delete a backup.
                             dataManager.TryDeleteBackup();
@@ -264,11 +264,11 @@ namespace AddinExpress.AddIns.xlDataManager
                     // A non-empty data manager warning is appended after a blank line to the
                     // result message.
                     string warning = dataManager.Warning != string.Empty ? "\n\n" + dataManager.Warning : string.Empty;
-                    if (opreration.ChangedCellsCount > 0)
+                    if (operation.ChangedCellsCount > 0)
                     {
                         // Picks singular or plural wording by count, e.g. 1 gives the singular
                         // forms and 3 the plural ones.
-                        Messages.ShowInformation(TabIcon, string.Format(messages.CellsWereProcessedFormat, opreration.ChangedCellsCount, opreration.ChangedCellsCount == 1 ? "" : messages.ProcessS, opreration.ChangedCellsCount == 1 ? messages.ProcessedHas : messages.ProcessedHave) + warning, Localization.ui.RemoveCharactersTabName);
+                        Messages.ShowInformation(TabIcon, string.Format(messages.CellsWereProcessedFormat, operation.ChangedCellsCount, operation.ChangedCellsCount == 1 ? "" : messages.ProcessS, operation.ChangedCellsCount == 1 ? messages.ProcessedHas : messages.ProcessedHave) + warning, Localization.ui.RemoveCharactersTabName);
                     }
                     else
                     {
@@ -372,28 +372,28 @@ namespace AddinExpress.AddIns.xlDataManager
         {
             // The stored method code maps 3 to First, 4 to Last, 5 to BeforeText, 6 to AfterText
             // and 7 to Delete; any other value leaves the First option selected by the line below.
-            int AllCellsMethod = regOptions.removeCharactersByPositionMethod;
+            int methodCode = regOptions.removeCharactersByPositionMethod;
 
             // First is checked before the code is tested, so a missing or unknown stored value
             // still leaves exactly one option selected.
             radioFirst.Checked = true;
-            if (AllCellsMethod == 3)
+            if (methodCode == 3)
             {
                 radioFirst.Checked = true;
             }
-            else if (AllCellsMethod == 4)
+            else if (methodCode == 4)
             {
                 radioLast.Checked = true;
             }
-            else if (AllCellsMethod == 5)
+            else if (methodCode == 5)
             {
                 radioBeforeText.Checked = true;
             }
-            else if (AllCellsMethod == 6)
+            else if (methodCode == 6)
             {
                 radioAfterText.Checked = true;
             }
-            else if (AllCellsMethod == 7)
+            else if (methodCode == 7)
             {
                 radioDelete.Checked = true;
             }
