@@ -794,27 +794,27 @@ namespace AddinExpress.AddIns.xlDataManager
         
         internal override void LoadSettings(adxRegistry regOptions)
         {
-            int rCharacters = regOptions.removeCharactersMethod;
+            int methodCode = regOptions.removeCharactersMethod;
             // Both groups first get a default checked radio, so each group has one selected even
             // when the stored code matches nothing.
             radioCustomCharacters.Checked = true;
             radioFirst.Checked = true;
             // Any code of 2 or less opens the character panel. Larger codes open the position
             // panel, and unknown codes leave "first" selected.
-            if (rCharacters <= 2)
+            if (methodCode <= 2)
             {
                 expandablePanelChar.Expanded = true;
                 expandablePanelPosition.Expanded = false;
 
-                if (rCharacters == 0)
+                if (methodCode == 0)
                 {
                     radioCustomCharacters.Checked = true;
                 }
-                else if (rCharacters == 1)
+                else if (methodCode == 1)
                 {
                     radioSets.Checked = true;
                 }
-                else if (rCharacters == 2)
+                else if (methodCode == 2)
                 {
                     radioSubstring.Checked = true;
                 }
@@ -823,23 +823,23 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 expandablePanelPosition.Expanded = true;
                 expandablePanelChar.Expanded = false;
-                if (rCharacters == 3)
+                if (methodCode == 3)
                 {
                     radioFirst.Checked = true;
                 }
-                else if (rCharacters == 4)
+                else if (methodCode == 4)
                 {
                     radioLast.Checked = true;
                 }
-                else if (rCharacters == 5)
+                else if (methodCode == 5)
                 {
                     radioBeforeText.Checked = true;
                 }
-                else if (rCharacters == 6)
+                else if (methodCode == 6)
                 {
                     radioAfterText.Checked = true;
                 }
-                else if (rCharacters == 7)
+                else if (methodCode == 7)
                 {
                     radioDelete.Checked = true;
                 }
