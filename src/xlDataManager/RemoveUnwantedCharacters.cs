@@ -231,12 +231,12 @@ namespace AddinExpress.AddIns.xlDataManager
                 owner.selectRangeController.Enabled = false;
                 if (dataManager.CheckConditionBeforeRun(owner.selectRangeControllerItem, AddinExpress.AddIns.xlDataManager.Localization.ui.RemoveCharactersTabName, this.TabIcon))
                 {
-                    bool result = true;
+                    bool screenUpdating = true;
                     try
                     {
                         // Remember the user's ScreenUpdating value so the finally block can put
                         // back that value rather than forcing it to true.
-                        result = owner.ExcelApp.ScreenUpdating;
+                        screenUpdating = owner.ExcelApp.ScreenUpdating;
                         owner.ExcelApp.ScreenUpdating = false;
 
                         if (radioRemoveCustomCharacters.Checked)
@@ -270,7 +270,7 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         // Runs on every exit path, including the early return after a failed
                         // backup, so Excel is never left with screen updating turned off.
-                        owner.ExcelApp.ScreenUpdating = result;
+                        owner.ExcelApp.ScreenUpdating = screenUpdating;
                     }
 
                     // Any warning is added after a blank line; when there is no warning, the
