@@ -17,14 +17,14 @@ namespace AddinExpress.AddIns.xlDataManager
 		string exclude(string value)
 		{
 			System.Text.StringBuilder buffer = new System.Text.StringBuilder();
-			bool addWhiteSpace = false;
+			bool previousWasWhiteSpace = false;
 			// first loop all chars and remove when there is white space when is allready one white space between words
 			for (int i = 0; i < value.Length; i++)
 			{
 				char c = value[i];
 				// Whitespace is kept only when the previous char was not whitespace, so "a \t b"
 				// becomes "a b" with the space kept; the first char of each run survives.
-				if (!(System.Char.IsWhiteSpace(c)) || (System.Char.IsWhiteSpace(c) && !addWhiteSpace))
+				if (!(System.Char.IsWhiteSpace(c)) || (System.Char.IsWhiteSpace(c) && !previousWasWhiteSpace))
 				{
 					buffer.Append(c);
 				}
@@ -32,11 +32,11 @@ namespace AddinExpress.AddIns.xlDataManager
 				{
 					// Runs at the ends shrink to one char but are not removed; trimming is a
 					// separate operation.
-					addWhiteSpace = true;
+					previousWasWhiteSpace = true;
 				}
 				else
 				{
-					addWhiteSpace = false;
+					previousWasWhiteSpace = false;
 				}
 			}
 
