@@ -24,7 +24,7 @@ namespace AddinExpress.AddIns.xlDataManager
             for (int i = 0; i < value.Length; i++)
             {
                 char c = value[i];
-                int code = (int)c;
+                int code = c;
 
                 if (code > 31 && code != 127 && code != 129 && code != 141 && code !=143 && code != 144 && code != 157 && code != 8203 ) 
                 {
