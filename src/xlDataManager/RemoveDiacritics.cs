@@ -19,7 +19,7 @@ namespace AddinExpress.AddIns.xlDataManager
         /// drops every NonSpacingMark, then recomposes to FormC. For example "é" becomes "e" and
         /// "ñ" becomes "n"; letters with no decomposition stay unchanged.
         /// </summary>
-        private static string removeDiactrics(string value)
+        private static string removeDiacritics(string value)
         {
             string stFormD = value.Normalize(NormalizationForm.FormD);
 
@@ -53,7 +53,7 @@ namespace AddinExpress.AddIns.xlDataManager
 
                     if (value.Length > 0)
                     {
-                        string str = removeDiactrics(value);
+                        string str = removeDiacritics(value);
 
                         // An ordinal-style culture-invariant comparison decides whether to write,
                         // so unchanged cells are never written back.
