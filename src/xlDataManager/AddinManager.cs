@@ -779,7 +779,7 @@ namespace AddinExpress.AddIns.xlDataManager
             if (ribbonButtonTrimSpace != null) ribbonButtonTrimSpace.Enabled = enabled;
             if (ribbonButton2 != null) ribbonButton2.Enabled = enabled;
             if (ribbonButtonRemoveCharacters != null) ribbonButtonRemoveCharacters.Enabled = enabled;
-            if (ribbonButton4 != null) ribbonButton4.Enabled = enabled;
+            if (ribbonButtonConvertText != null) ribbonButtonConvertText.Enabled = enabled;
             if (ribbonButtonClearFormatting != null) ribbonButtonClearFormatting.Enabled = enabled;
             if (ribbonButtonAddText != null) ribbonButtonAddText.Enabled = enabled;
             if (ribbonButtonSplitText != null) ribbonButtonSplitText.Enabled = enabled;
@@ -787,7 +787,7 @@ namespace AddinExpress.AddIns.xlDataManager
             if (ribbonButtonSplitByMask != null) ribbonButtonSplitByMask.Enabled = enabled;
             if (ribbonButtonSplitByStrings != null) ribbonButtonSplitByStrings.Enabled = enabled;
             if (ribbonButtonExtractText != null) ribbonButtonExtractText.Enabled = enabled;
-            if (ribbonMenu != null) ribbonMenu.Enabled = enabled;
+            if (ribbonMenuCount != null) ribbonMenuCount.Enabled = enabled;
             if (ribbonButtonCountCharacters != null) ribbonButtonCountCharacters.Enabled = enabled;
             if (ribbonButtonCountWords != null) ribbonButtonCountWords.Enabled = enabled;
             if (ribbonButtonChangeCase != null) ribbonButtonChangeCase.Enabled = enabled;
@@ -1254,18 +1254,18 @@ namespace AddinExpress.AddIns.xlDataManager
                         this.ribbonButtonChangeCase.Ribbons = ADXRibbons.msrExcelWorkbook;
                         this.ribbonButtonChangeCase.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
 
-                        // ribbonButton4 is the Convert Text button.
-                        this.ribbonButton4 = new ADXRibbonButton(module.GetContainer());
-                        group.Controls.Add(this.ribbonButton4);
-                        this.ribbonButton4.Caption = Localization.ui.rbConvertText;
-                        this.ribbonButton4.Id = "TabIxnenexData_GroupText_ButtonConvertText";
-                        this.ribbonButton4.Size = ADXRibbonXControlSize.Large;
-                        this.ribbonButton4.ScreenTip = Localization.ui.rbConvertTextScreenTip;
-                        this.ribbonButton4.SuperTip = Localization.ui.rbConvertTextSuperTip;
-                        this.ribbonButton4.ImageTransparentColor = System.Drawing.Color.Transparent;
-                        this.ribbonButton4.Ribbons = ADXRibbons.msrExcelWorkbook;
-                        this.ribbonButton4.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
-                        this.ribbonButton4.Glyph = AddinImages.convert_text_all_16_64;
+                        // The Convert Text button.
+                        this.ribbonButtonConvertText = new ADXRibbonButton(module.GetContainer());
+                        group.Controls.Add(this.ribbonButtonConvertText);
+                        this.ribbonButtonConvertText.Caption = Localization.ui.rbConvertText;
+                        this.ribbonButtonConvertText.Id = "TabIxnenexData_GroupText_ButtonConvertText";
+                        this.ribbonButtonConvertText.Size = ADXRibbonXControlSize.Large;
+                        this.ribbonButtonConvertText.ScreenTip = Localization.ui.rbConvertTextScreenTip;
+                        this.ribbonButtonConvertText.SuperTip = Localization.ui.rbConvertTextSuperTip;
+                        this.ribbonButtonConvertText.ImageTransparentColor = System.Drawing.Color.Transparent;
+                        this.ribbonButtonConvertText.Ribbons = ADXRibbons.msrExcelWorkbook;
+                        this.ribbonButtonConvertText.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
+                        this.ribbonButtonConvertText.Glyph = AddinImages.convert_text_all_16_64;
 
                         this.ribbonButtonAddText = new ADXRibbonButton(module.GetContainer());
                         group.Controls.Add(this.ribbonButtonAddText);
@@ -1629,17 +1629,17 @@ namespace AddinExpress.AddIns.xlDataManager
                             this.ribbonButtonRemoveCharactersByPosition.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
                             this.ribbonButtonRemoveCharactersByPosition.KeyTip = "RPO";
 
-                            this.ribbonButton4 = new ADXRibbonButton(module.GetContainer());
-                            box.Controls.Add(this.ribbonButton4);
-                            this.ribbonButton4.Caption = Localization.ui.rbConvertTextR2017;
-                            this.ribbonButton4.Id = "TabIxnenexData_GroupText_ButtonConvertText";
-                            this.ribbonButton4.ScreenTip = Localization.ui.rbConvertTextScreenTip;
-                            this.ribbonButton4.SuperTip = Localization.ui.rbConvertTextSuperTip;
-                            this.ribbonButton4.ImageTransparentColor = System.Drawing.Color.Transparent;
-                            this.ribbonButton4.Ribbons = ADXRibbons.msrExcelWorkbook;
-                            this.ribbonButton4.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
-                            this.ribbonButton4.Glyph = AddinImages.convert_text_all_16_64;
-                            this.ribbonButton4.KeyTip = "HNT";
+                            this.ribbonButtonConvertText = new ADXRibbonButton(module.GetContainer());
+                            box.Controls.Add(this.ribbonButtonConvertText);
+                            this.ribbonButtonConvertText.Caption = Localization.ui.rbConvertTextR2017;
+                            this.ribbonButtonConvertText.Id = "TabIxnenexData_GroupText_ButtonConvertText";
+                            this.ribbonButtonConvertText.ScreenTip = Localization.ui.rbConvertTextScreenTip;
+                            this.ribbonButtonConvertText.SuperTip = Localization.ui.rbConvertTextSuperTip;
+                            this.ribbonButtonConvertText.ImageTransparentColor = System.Drawing.Color.Transparent;
+                            this.ribbonButtonConvertText.Ribbons = ADXRibbons.msrExcelWorkbook;
+                            this.ribbonButtonConvertText.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
+                            this.ribbonButtonConvertText.Glyph = AddinImages.convert_text_all_16_64;
+                            this.ribbonButtonConvertText.KeyTip = "HNT";
 
                             this.ribbonButtonSplitText = new ADXRibbonMenu(module.GetContainer());
                             box.Controls.Add(this.ribbonButtonSplitText);
@@ -1701,20 +1701,20 @@ namespace AddinExpress.AddIns.xlDataManager
                         // them straight to the group. enableButtons disables the menu and its
                         // items.
                         case ("TabIxnenexTools_GroupCalculate_Box2"):
-                            this.ribbonMenu = new ADXRibbonMenu(this.module.GetContainer());
-                            box.Controls.Add(this.ribbonMenu);
-                            this.ribbonMenu.Id = "TabIxnenexTools_GroupSearch_MenuCount";
-                            this.ribbonMenu.Size = ADXRibbonXControlSize.Large;
-                            this.ribbonMenu.ItemSize = ADXRibbonXItemSize.Large;
-                            this.ribbonMenu.Ribbons = ADXRibbons.msrExcelWorkbook;
-                            this.ribbonMenu.Glyph = AddinImages.count_characters_all_16_64;
-                            this.ribbonMenu.Caption = Localization.ui.ribbonMenuCountCharacters;
-                            this.ribbonMenu.ScreenTip = Localization.ui.ribbonMenuCountCharactersScreenTip;
-                            this.ribbonMenu.SuperTip = Localization.ui.ribbonMenuCountCharactersSuperTip;
-                            this.ribbonMenu.KeyTip = "MGH";
+                            this.ribbonMenuCount = new ADXRibbonMenu(this.module.GetContainer());
+                            box.Controls.Add(this.ribbonMenuCount);
+                            this.ribbonMenuCount.Id = "TabIxnenexTools_GroupSearch_MenuCount";
+                            this.ribbonMenuCount.Size = ADXRibbonXControlSize.Large;
+                            this.ribbonMenuCount.ItemSize = ADXRibbonXItemSize.Large;
+                            this.ribbonMenuCount.Ribbons = ADXRibbons.msrExcelWorkbook;
+                            this.ribbonMenuCount.Glyph = AddinImages.count_characters_all_16_64;
+                            this.ribbonMenuCount.Caption = Localization.ui.ribbonMenuCountCharacters;
+                            this.ribbonMenuCount.ScreenTip = Localization.ui.ribbonMenuCountCharactersScreenTip;
+                            this.ribbonMenuCount.SuperTip = Localization.ui.ribbonMenuCountCharactersSuperTip;
+                            this.ribbonMenuCount.KeyTip = "MGH";
 
                             this.ribbonButtonCountCharacters = new ADXRibbonButton(this.module.GetContainer());
-                            this.ribbonMenu.Controls.Add(this.ribbonButtonCountCharacters);
+                            this.ribbonMenuCount.Controls.Add(this.ribbonButtonCountCharacters);
                             this.ribbonButtonCountCharacters.Caption = Localization.ui.ribbonButtonCountCharacters;
                             this.ribbonButtonCountCharacters.Id = "TabIxnenexTools_GroupSearch_MenuCount_ButtonCountCharacters";
                             this.ribbonButtonCountCharacters.Size = ADXRibbonXControlSize.Large;
@@ -1729,7 +1729,7 @@ namespace AddinExpress.AddIns.xlDataManager
                             this.ribbonButtonCountCharacters.KeyTip = "GNA";
 
                             this.ribbonButtonCountWords = new ADXRibbonButton(this.module.GetContainer());
-                            this.ribbonMenu.Controls.Add(this.ribbonButtonCountWords);
+                            this.ribbonMenuCount.Controls.Add(this.ribbonButtonCountWords);
                             this.ribbonButtonCountWords.Caption = Localization.ui.ribbonButtonCountWords;
                             this.ribbonButtonCountWords.Id = "TabIxnenexTools_GroupSearch_MenuCount_ButtonCountWords";
                             this.ribbonButtonCountWords.Size = ADXRibbonXControlSize.Large;
@@ -1770,7 +1770,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private ADXRibbonMenu ribbonButtonRemoveCharacters;
         private ADXRibbonButton ribbonButtonRemoveCharactersAndSubstrings;
         private ADXRibbonButton ribbonButtonRemoveCharactersByPosition;
-        private ADXRibbonButton ribbonButton4;
+        private ADXRibbonButton ribbonButtonConvertText;
         private ADXRibbonButton ribbonButtonClearFormatting;
         private ADXRibbonButton ribbonButtonAddText;
         private ADXRibbonMenu ribbonButtonSplitText;
@@ -1787,7 +1787,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private ADXRibbonMenuSeparator menuChangeCaseSeparator2;
         internal static ADXRibbonCheckBox ribbonCheckBackup;
         private ADXRibbonMenu ribbonMenuChangeCase;
-        private ADXRibbonMenu ribbonMenu;
+        private ADXRibbonMenu ribbonMenuCount;
         private ADXRibbonButton ribbonButtonCountCharacters;
         private ADXRibbonButton ribbonButtonCountWords;
 
