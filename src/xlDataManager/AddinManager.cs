@@ -291,22 +291,22 @@ namespace AddinExpress.AddIns.xlDataManager
                         if (ti is DataManagerPane &&
                             ti.Text == Localization.ui.TrimSpacesTabName)
                         {
-                            foreach (Control control2 in ti.Controls)
+                            foreach (Control paneControl in ti.Controls)
                             {
-                                if (control2 is DataManagerControl)
+                                if (paneControl is DataManagerControl)
                                 {
-                                    TabPanel currentTab = (control2 as DataManagerControl).ActiveTab;
+                                    TabPanel currentTab = (paneControl as DataManagerControl).ActiveTab;
                                     if (currentTab != null)
                                     {
                                         if (currentTab is TrimSpaces)
                                         {
-                                            foreach (Control control3 in currentTab.Controls)
+                                            foreach (Control tabControl in currentTab.Controls)
                                             {
-                                                if ((control3 is CheckBoxBackup) &&
-                                                    (Convert.ToInt16((control3 as CheckBoxBackup).Tag) == 100)
+                                                if ((tabControl is CheckBoxBackup) &&
+                                                    (Convert.ToInt16((tabControl as CheckBoxBackup).Tag) == 100)
                                                     )
                                                 {
-                                                    (control3 as CheckBoxBackup).Checked = (checkState == CheckState.Checked);
+                                                    (tabControl as CheckBoxBackup).Checked = (checkState == CheckState.Checked);
                                                 }
                                             }
                                         }
@@ -338,20 +338,20 @@ namespace AddinExpress.AddIns.xlDataManager
                         if (ti is DataManagerPane &&
                             ti.Text == TabName)
                         {
-                            foreach (Control control2 in ti.Controls)
+                            foreach (Control paneControl in ti.Controls)
                             {
-                                if (control2 is DataManagerControl)
+                                if (paneControl is DataManagerControl)
                                 {
-                                    TabPanel currentTab = (control2 as DataManagerControl).ActiveTab;
+                                    TabPanel currentTab = (paneControl as DataManagerControl).ActiveTab;
                                     if (currentTab != null)
                                     {
                                         if (currentTab is ChangeCasePanel)
                                         {
-                                            foreach (Control control3 in currentTab.Controls)
+                                            foreach (Control tabControl in currentTab.Controls)
                                             {
-                                                if (control3 is CheckBoxBackup)
+                                                if (tabControl is CheckBoxBackup)
                                                 {
-                                                    (control3 as CheckBoxBackup).Checked = (checkState == CheckState.Checked);
+                                                    (tabControl as CheckBoxBackup).Checked = (checkState == CheckState.Checked);
                                                 }
                                             }
                                         }
@@ -448,28 +448,28 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         reg.ChangeCaseBackupChecked = chBackupChecked;
                     }
-                    List<DataManagerOperation> obj = new List<DataManagerOperation>();
+                    List<DataManagerOperation> operations = new List<DataManagerOperation>();
                     // The ribbon Id selects the case type. An Id not listed leaves the list empty,
                     // and the run then has no operations to perform.
                     switch (control.Id)
                     {
                         case ("TabIxnenexData_GroupText_ButtonChangeCase_SentenceCase"):
-                            obj.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.CellCapital));
+                            operations.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.CellCapital));
                             break;
                         case ("TabIxnenexData_GroupText_ButtonChangeCase_ProperCase"):
-                            obj.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.WordCapital));
+                            operations.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.WordCapital));
                             break;
                         case ("TabIxnenexData_GroupText_ButtonChangeCase_LowerCase"):
-                            obj.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.Lower));
+                            operations.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.Lower));
                             break;
                         case ("TabIxnenexData_GroupText_ButtonChangeCase_UpperCase"):
-                            obj.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.Upper));
+                            operations.Add(new ChangeCase(this.dataManager, ChangeCase.CaseType.Upper));
                             break;
                     }
                     // The progress dialog is shown only for more than 500 source cells; for
                     // example, 500 cells run without it and 501 cells show it. doProcess receives
                     // the list through the progress arguments.
-                    ProgressForm.DialogExecuteThread(doProcess, (this.dataManager.SourceCellsCount > 500), obj, Localization.ui.ChangeCaseMessagesTitle);
+                    ProgressForm.DialogExecuteThread(doProcess, (this.dataManager.SourceCellsCount > 500), operations, Localization.ui.ChangeCaseMessagesTitle);
                     // A backup of a run that changed nothing is deleted so no worksheet copies
                     // pile up.
                     if (this.dataManager.ChangedCellsCount == 0)
@@ -585,22 +585,22 @@ namespace AddinExpress.AddIns.xlDataManager
                     {
                         reg.TrimSpacesBackupChecked = chBackupChecked;
                     }
-                    List<DataManagerOperation> obj = new List<DataManagerOperation>();
+                    List<DataManagerOperation> operations = new List<DataManagerOperation>();
                     // Leading/trailing trimming, collapsing repeated spaces and removing
                     // non-breaking spaces are separate operations, one per menu item.
                     switch (control.Id)
                     {
                         case ("TabIxnenexData_GroupText_ButtonTrimSpace_Leading"):
-                            obj.Add(new TrimTrailingLeadingSpaces(this.dataManager));
+                            operations.Add(new TrimTrailingLeadingSpaces(this.dataManager));
                             break;
                         case ("TabIxnenexData_GroupText_ButtonTrimSpace_Between"):
-                            obj.Add(new RemoveIterativeSpaces(this.dataManager));
+                            operations.Add(new RemoveIterativeSpaces(this.dataManager));
                             break;
                         case ("TabIxnenexData_GroupText_ButtonTrimSpace_NonBreaking"):
-                            obj.Add(new RemoveNbsp(this.dataManager));
+                            operations.Add(new RemoveNbsp(this.dataManager));
                             break;
                     }
-                    ProgressForm.DialogExecuteThread(doProcess, (this.dataManager.SourceCellsCount > 500), obj, Localization.ui.TrimSpacesTabName);
+                    ProgressForm.DialogExecuteThread(doProcess, (this.dataManager.SourceCellsCount > 500), operations, Localization.ui.TrimSpacesTabName);
                     if (this.dataManager.ChangedCellsCount == 0)
                     {
                         this.dataManager.TryDeleteBackup();
@@ -636,14 +636,11 @@ namespace AddinExpress.AddIns.xlDataManager
 
         /// <summary>
         /// Runs inside ProgressForm.DialogExecuteThread and expects DataObj to be the operation
-        /// list built by the caller. The first list is replaced right away, so only the passed list
-        /// is used.
+        /// list built by the caller.
         /// </summary>
         private void doProcess(ProgressValueArgs e)
         {
-            List<DataManagerOperation> obj = new List<DataManagerOperation>();
-            obj = (e.DataObj as List<DataManagerOperation>);
-            this.dataManager.DoRun(obj, e);
+            this.dataManager.DoRun(e.DataObj as List<DataManagerOperation>, e);
         }
 
         /// <summary>
