@@ -319,13 +319,13 @@ namespace AddinExpress.AddIns.xlDataManager
             // in the pane do not affect a run in progress.
             operation = getOperation();
 			Range rangeTarget = null;
-			Range rangeNonBlanks = null;
-			Range rangeSourceCropedToNonBlank = null;
+			Range rangeVisible = null;
+			Range rangeBlanks = null;
 			Range rangeNonBlank = null;
-			Range rangeSourceOrigin = null;
-			Range rangeOriginNonBlank = null;
-			Areas areasNoneBlank = null;
-			Areas areasTarget = null;
+			Range rangeNonBlankOrigin = null;
+			Range rangeBlanksOrigin = null;
+			Areas areasNonBlank = null;
+			Areas areasBlanks = null;
 			// The count is reset for each run. The summary message and the backup decision depend
 			// on it.
 			changedCellsCount = 0;
@@ -340,8 +340,8 @@ namespace AddinExpress.AddIns.xlDataManager
 				   
 				// Only visible cells are taken, so rows hidden by a filter or hidden by hand are
 				// never changed.
-				rangeNonBlanks = rangeTarget.SpecialCells(XlCellType.xlCellTypeVisible, Type.Missing);
-				if (rangeNonBlanks == null)
+				rangeVisible = rangeTarget.SpecialCells(XlCellType.xlCellTypeVisible, Type.Missing);
+				if (rangeVisible == null)
 					return;
 
 				// Only constants are selected, so formula cells are excluded. Numbers join the
@@ -354,7 +354,7 @@ namespace AddinExpress.AddIns.xlDataManager
 				// is left null; the run ends further down when both ranges are null.
 				try
 				{
-					rangeNonBlank = rangeNonBlanks.SpecialCells(XlCellType.xlCellTypeConstants, type);
+					rangeNonBlank = rangeVisible.SpecialCells(XlCellType.xlCellTypeConstants, type);
 				}
 				catch (Exception x)
 				{
@@ -365,14 +365,14 @@ namespace AddinExpress.AddIns.xlDataManager
                     // Blank cells are collected separately, so they can be filled in a second pass
                     // when empty cells are not skipped.
                     if (!operation.SkipBlanks)
-                        rangeSourceCropedToNonBlank = rangeNonBlanks.SpecialCells(XlCellType.xlCellTypeBlanks, Type.Missing);
+                        rangeBlanks = rangeVisible.SpecialCells(XlCellType.xlCellTypeBlanks, Type.Missing);
 				}
 				catch (Exception x)
 				{
 					AddinManager.Logger.AddException("processDataThread()", x);
 				}
 
-				if (rangeNonBlank == null && rangeSourceCropedToNonBlank == null)
+				if (rangeNonBlank == null && rangeBlanks == null)
 				    return;
 
                 // With one selected cell, SpecialCells searches the whole used range. Both results
@@ -381,8 +381,8 @@ namespace AddinExpress.AddIns.xlDataManager
                 if (adxRangeUtils.CellsCount(rangeTarget) == 1)
                 {
                     // The wider ranges are kept only so they can be released in the finally block.
-                    rangeSourceOrigin = rangeNonBlank;
-                    rangeOriginNonBlank = rangeSourceCropedToNonBlank;
+                    rangeNonBlankOrigin = rangeNonBlank;
+                    rangeBlanksOrigin = rangeBlanks;
                     try
                     {
                         rangeNonBlank = adxExcelUtils.Application.Intersect(rangeNonBlank, rangeTarget);
@@ -393,38 +393,38 @@ namespace AddinExpress.AddIns.xlDataManager
                     }
                     try
                     {
-                        rangeSourceCropedToNonBlank = adxExcelUtils.Application.Intersect(rangeSourceCropedToNonBlank, rangeTarget);
+                        rangeBlanks = adxExcelUtils.Application.Intersect(rangeBlanks, rangeTarget);
                     }
                     catch
                     {
-                        rangeSourceCropedToNonBlank = null;
+                        rangeBlanks = null;
                     }
                 }
 
-                if (rangeNonBlank == null && rangeSourceCropedToNonBlank == null)
+                if (rangeNonBlank == null && rangeBlanks == null)
                     return;
 
                 if (rangeNonBlank != null)
-					areasNoneBlank = rangeNonBlank.Areas;
+					areasNonBlank = rangeNonBlank.Areas;
 				if (!operation.SkipBlanks)
-                    if(rangeSourceCropedToNonBlank !=null)
-                        areasTarget = rangeSourceCropedToNonBlank.Areas;
+                    if(rangeBlanks !=null)
+                        areasBlanks = rangeBlanks.Areas;
 
 
                 e.Text = Localization.messages.CellProcessing; // "Processing cells...";
 
 				int areasCount = 0;
-				if (areasNoneBlank != null)
+				if (areasNonBlank != null)
 				{
-					areasCount = areasNoneBlank.Count;
-					fillRange(e, areasNoneBlank, areasCount);
+					areasCount = areasNonBlank.Count;
+					fillRange(e, areasNonBlank, areasCount);
 				}
 
                 if (!operation.SkipBlanks)
-                    if (areasTarget != null)
+                    if (areasBlanks != null)
 					{
-						areasCount = areasTarget.Count;
-						fillRange(e, areasTarget, areasCount);
+						areasCount = areasBlanks.Count;
+						fillRange(e, areasBlanks, areasCount);
 					}
 
                 // The original selection is reselected after the writes.
@@ -436,33 +436,33 @@ namespace AddinExpress.AddIns.xlDataManager
                     AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeTarget);
                 rangeTarget = null;
 
-                if (rangeNonBlanks != null)
-					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeNonBlanks);
-                rangeNonBlanks = null;
+                if (rangeVisible != null)
+					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeVisible);
+                rangeVisible = null;
 
                 if (rangeNonBlank != null)
                     AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeNonBlank);
                 rangeNonBlank = null;
 
-                if (areasNoneBlank != null)
-                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasNoneBlank);
-                rangeNonBlanks = null;
+                if (areasNonBlank != null)
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasNonBlank);
+                rangeVisible = null;
 
-                if (rangeSourceCropedToNonBlank != null)
-                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeSourceCropedToNonBlank);
-                rangeSourceCropedToNonBlank = null;
+                if (rangeBlanks != null)
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeBlanks);
+                rangeBlanks = null;
 
-                if (areasTarget != null)
-                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasTarget);
-                areasTarget = null;
+                if (areasBlanks != null)
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasBlanks);
+                areasBlanks = null;
 
-                if (rangeSourceOrigin != null)
-					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeSourceOrigin);
-                rangeSourceOrigin = null;
+                if (rangeNonBlankOrigin != null)
+					AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeNonBlankOrigin);
+                rangeNonBlankOrigin = null;
 
-                if (rangeOriginNonBlank != null)
-                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeOriginNonBlank);
-                rangeOriginNonBlank = null;
+                if (rangeBlanksOrigin != null)
+                    AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeBlanksOrigin);
+                rangeBlanksOrigin = null;
             }
 		}
 
