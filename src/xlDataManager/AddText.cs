@@ -591,8 +591,7 @@ namespace AddinExpress.AddIns.xlDataManager
                                 // Part 2 of a 25000-row area covers rows 20001 to 25000 of the
                                 // area.
                                 subRangeOrigin = area.Resize[subrowCount, colCount];
-                                int offset = part*maxProcessingRowsCount;
-                                subRange = subRangeOrigin.Offset[offset];
+                                subRange = subRangeOrigin.Offset[part*maxProcessingRowsCount];
                                 fillAreaRange(e, subRange);
                             }
                             finally
