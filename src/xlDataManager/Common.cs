@@ -43,7 +43,7 @@ namespace AddinExpress.AddIns.xlDataManager
             {
                 // The cap is checked before the insert, so a list of 11 drops its last item and
                 // grows back to 11; the list tops out at 11 entries, not 10.
-                if (items.Count > 10)
+                if (items.Count > ExtractTextConsts.MaxListItemsHistory)
                 {
                     items.RemoveAt(items.Count - 1);
                 }
