@@ -218,8 +218,8 @@ namespace AddinExpress.AddIns.xlDataManager
             // are restored from the registry so the ribbon shows the last saved choice.
             if (ribbonTrimSpaceCheckBackup != null)
                 ribbonTrimSpaceCheckBackup.Pressed = reg.TrimSpacesBackupChecked;
-            if (ribbonCheckBackup != null)
-                ribbonCheckBackup.Pressed = reg.ChangeCaseBackupChecked;
+            if (ribbonChangeCaseCheckBackup != null)
+                ribbonChangeCaseCheckBackup.Pressed = reg.ChangeCaseBackupChecked;
         }
 
         /// <summary>
@@ -793,7 +793,7 @@ namespace AddinExpress.AddIns.xlDataManager
             if (ribbonButtonChangeCaseProperCase != null) ribbonButtonChangeCaseProperCase.Enabled = enabled;
             if (ribbonButtonChangeCaseSentenceCase != null) ribbonButtonChangeCaseSentenceCase.Enabled = enabled;
             if (ribbonTrimSpaceCheckBackup != null) ribbonTrimSpaceCheckBackup.Enabled = enabled;
-            if (ribbonCheckBackup != null) ribbonCheckBackup.Enabled = enabled;
+            if (ribbonChangeCaseCheckBackup != null) ribbonChangeCaseCheckBackup.Enabled = enabled;
         }
 
         /// <summary>
@@ -1251,7 +1251,6 @@ namespace AddinExpress.AddIns.xlDataManager
                         this.ribbonButtonChangeCase.Ribbons = ADXRibbons.msrExcelWorkbook;
                         this.ribbonButtonChangeCase.OnClick += new ADXRibbonOnAction_EventHandler(onRibbonButton_Click);
 
-                        // The Convert Text button.
                         this.ribbonButtonConvertText = new ADXRibbonButton(module.GetContainer());
                         group.Controls.Add(this.ribbonButtonConvertText);
                         this.ribbonButtonConvertText.Caption = Localization.ui.rbConvertText;
@@ -1782,7 +1781,7 @@ namespace AddinExpress.AddIns.xlDataManager
         private ADXRibbonButton ribbonButtonChangeCaseSentenceCase;
         private ADXRibbonButton ribbonButtonChangeCaseCommon;
         private ADXRibbonMenuSeparator menuChangeCaseSeparator2;
-        internal static ADXRibbonCheckBox ribbonCheckBackup;
+        internal static ADXRibbonCheckBox ribbonChangeCaseCheckBackup;
         private ADXRibbonMenu ribbonMenuChangeCase;
         private ADXRibbonMenu ribbonMenuCount;
         private ADXRibbonButton ribbonButtonCountCharacters;

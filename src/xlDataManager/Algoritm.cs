@@ -121,10 +121,10 @@ namespace AddinExpress.AddIns.xlDataManager
             if (ProcessOnlyVisibleRows && !visible)
                 return null;
 
-            return ProcessFormula2(value);
+            return BuildFormula(value);
         }
 
-        public object ProcessFormula2(object value)
+        public object BuildFormula(object value)
         {
             string formula = string.Empty;
 

@@ -375,8 +375,8 @@ namespace AddinExpress.AddIns.xlDataManager {
             adxRegistry RegOptions = new adxRegistry();
             RegOptions.ChangeCaseBackupChecked = this.checkBoxBackup.Checked;
             RegOptions.ChangeCaseBackupAction = this.checkBoxBackup.Action;
-            if (AddinManager.ribbonCheckBackup != null)
-                AddinManager.ribbonCheckBackup.Pressed = checkBoxBackup.Checked;
+            if (AddinManager.ribbonChangeCaseCheckBackup != null)
+                AddinManager.ribbonChangeCaseCheckBackup.Pressed = checkBoxBackup.Checked;
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace AddinExpress.AddIns.xlDataManager
                 int chI = ch;
                 // Drops control codes 0-31, DEL and a fixed list of individual code points; all
                 // other characters are kept.
-                if (chI <= asciiNonPrint || chI == charDEL || chI ==charAYa || chI==charAYe || chI==charAY|| chI==charAYu || chI==charAYenn || chI==charZWSP)
+                if (chI <= asciiNonPrint || chI == charDEL || chI ==charUnassigned81 || chI==charUnassigned8D || chI==charUnassigned8F|| chI==charUnassigned90 || chI==charUnassigned9D || chI==charZWSP)
                   continue;
                 newValue.Append(ch);
                 break;
@@ -191,11 +191,11 @@ namespace AddinExpress.AddIns.xlDataManager
 
     private const int asciiNonPrint = 31;
     private const int charDEL = 127;
-    private const int charAYa = 129;
-    private const int charAYe = 141;
-    private const int charAY = 143;
-    private const int charAYu = 144;
-    private const int charAYenn = 157;
+    private const int charUnassigned81 = 129;
+    private const int charUnassigned8D = 141;
+    private const int charUnassigned8F = 143;
+    private const int charUnassigned90 = 144;
+    private const int charUnassigned9D = 157;
     private const int charZWSP = 8203;
 
     #endregion
