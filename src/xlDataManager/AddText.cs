@@ -446,7 +446,7 @@ namespace AddinExpress.AddIns.xlDataManager
 
                 if (areasNonBlank != null)
                     AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(areasNonBlank);
-                rangeVisible = null;
+                areasNonBlank = null;
 
                 if (rangeBlanks != null)
                     AddinExpress.AddIns.XL.adxUtils.ReleaseComObject(rangeBlanks);
