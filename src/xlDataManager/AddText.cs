@@ -144,13 +144,13 @@ namespace AddinExpress.AddIns.xlDataManager
 				radioBeforeText.Location = new Point(radioBeforeText.Location.X, radioEnd.Bottom + yOffset);
 				// The combo box is centred vertically on its radio button. The same is done for
 				// the after-text and after-character controls.
-				comboBoxBeforeText.Location = new Point(comboBoxBeforeText.Location.X, radioBeforeText.Top + Convert.ToInt32(radioBeforeText.Height / 2) - Convert.ToInt32(comboBoxBeforeText.Height / 2));
+				comboBoxBeforeText.Location = new Point(comboBoxBeforeText.Location.X, radioBeforeText.Top + radioBeforeText.Height / 2 - comboBoxBeforeText.Height / 2);
 
 				radioAfterText.Location = new Point(radioAfterText.Location.X, radioBeforeText.Bottom + yOffset);
-				comboBoxAfterText.Location = new Point(comboBoxAfterText.Location.X, radioAfterText.Top + Convert.ToInt32(radioAfterText.Height / 2) - Convert.ToInt32(comboBoxAfterText.Height / 2));
+				comboBoxAfterText.Location = new Point(comboBoxAfterText.Location.X, radioAfterText.Top + radioAfterText.Height / 2 - comboBoxAfterText.Height / 2);
 				radioAfterChar.Location = new Point(radioAfterChar.Location.X, radioAfterText.Bottom + yOffset);
 				spinnerAfterChar.Location = new Point(spinnerAfterChar.Location.X, 
-									radioAfterChar.Top + Convert.ToInt32(radioAfterChar.Height / 2) - Convert.ToInt32(spinnerAfterChar.Height / 2));
+									radioAfterChar.Top + radioAfterChar.Height / 2 - spinnerAfterChar.Height / 2);
 				comboBoxAfterChar.Location = new Point(comboBoxAfterChar.Location.X, spinnerAfterChar.Location.Y);
 
 				checkBoxSkipBlanks.Location = new Point(checkBoxSkipBlanks.Location.X, radioAfterChar.Bottom + yOffset);

@@ -99,17 +99,17 @@ namespace AddinExpress.AddIns.xlDataManager {
                 // Centres the combo on the radio's row: Top + height/2 - comboHeight/2. For
                 // example, 85 + 9 - 12 = 82 with integer division.
                 this.comboBoxCharSet.Location = new Point(this.comboBoxCharSet.Location.X,
-                                                          this.radioCharSetToSymbol.Top + Convert.ToInt32(this.radioCharSetToSymbol.Height / 2) -
-                                                          Convert.ToInt32(this.comboBoxCharSet.Height / 2));
+                                                          this.radioCharSetToSymbol.Top + this.radioCharSetToSymbol.Height / 2 -
+                                                          this.comboBoxCharSet.Height / 2);
                 this.comboBoxToCharSet.Location = new Point(this.comboBoxToCharSet.Location.X, this.comboBoxCharSet.Location.Y);
                 this.labelTo.Location = new Point(this.labelTo.Location.X,
-                                                  this.comboBoxCharSet.Location.Y + Convert.ToInt32(this.comboBoxCharSet.Height / 2 - this.labelTo.Height / 2) - 1);
+                                                  this.comboBoxCharSet.Location.Y + this.comboBoxCharSet.Height / 2 - this.labelTo.Height / 2 - 1);
                 this.labelCharDescription.Location = new Point(this.labelCharDescription.Location.X, this.comboBoxCharSet.Bottom + 4);
 
                 this.radioCarriageReturnToSymbol.Location = new Point(this.radioCarriageReturnToSymbol.Location.X, this.labelCharDescription.Bottom + verticalIndent);
                 this.comboBoxChar2.Location = new Point(this.comboBoxChar2.Location.X,
-                                                        this.radioCarriageReturnToSymbol.Top + Convert.ToInt32(this.radioCarriageReturnToSymbol.Height / 2) -
-                                                        Convert.ToInt32(this.comboBoxChar2.Height / 2));
+                                                        this.radioCarriageReturnToSymbol.Top + this.radioCarriageReturnToSymbol.Height / 2 -
+                                                        this.comboBoxChar2.Height / 2);
                 this.labelLineDescription.Location = new Point(this.labelLineDescription.Location.X, this.comboBoxChar2.Bottom + 4);
 
 
@@ -119,7 +119,7 @@ namespace AddinExpress.AddIns.xlDataManager {
                 // The checkbox is offset by half its height, so its centre sits at the
                 // last-control indent below the diacritics text.
                 this.checkBoxBackup.Location = new Point(this.checkBoxBackup.Location.X, this.labelDiactrictsDescription.Bottom +
-                                                         DPIUtils.GetPanelLastControlIndent(DPI) - Convert.ToInt32(this.checkBoxBackup.Height / 2));
+                                                         DPIUtils.GetPanelLastControlIndent(DPI) - this.checkBoxBackup.Height / 2);
 
                 if (owner != null)
                     owner.UpdateAutoScrollSize();

@@ -83,7 +83,7 @@ namespace AddinExpress.AddIns.xlDataManager {
 				this.labelDescriptionNbsp.Location = new System.Drawing.Point(this.labelDescriptionNbsp.Location.X, this.checkBoxRemoveNbsp.Bottom + 1);
 
 				// The check box is raised by half its own height so it lines up with Run.
-				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionNbsp.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - System.Convert.ToInt32(this.checkBoxBackup.Height / 2));
+				this.checkBoxBackup.Location = new System.Drawing.Point(this.checkBoxBackup.Location.X, this.labelDescriptionNbsp.Bottom + AddinExpress.AddIns.Common.DPIUtils.GetPanelLastControlIndent(DPI) - this.checkBoxBackup.Height / 2);
 
 				if (this.owner != null)
 				{
